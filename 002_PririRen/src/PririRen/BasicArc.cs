@@ -42,7 +42,7 @@ namespace PririRen
 	{
 		#region Bits
 
-		public		bool		Valid																				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return true; } }
+		public		bool		Valid																				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return IsValidPoint(start) && IsValidPoint(end) && IsValidPoint(center) && !ReferenceEquals(normal, null) && normal.LengthSq > 0.0; } }
 
 		#endregion
 
@@ -50,15 +50,21 @@ namespace PririRen
 		//! Copy
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						( IBasicArc		a											)
-		{																											}
+		{
+			this = (BasicArc)a;
+		}
 		//! Copy
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						( ref BasicArc	a											)
-		{																											}
+		{
+			this = a;
+		}
 		//! Copy
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						( BasicArc		a											)
-		{																											}
+		{
+			this = a;
+		}
 
 		//! Standard 3-point constructor, with vector normal
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,14 +72,24 @@ namespace PririRen
 																			ref BasicPoint		endval				,
 																			ref BasicPoint		centerval			,
 																			ref BasicVector		normalval			)	
-		{																											}
+		{
+			start = startval;
+			end = endval;
+			center = centerval;
+			normal = normalval;
+		}
 		//! Standard 3-point constructor, with vector normal
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	BasicPoint			startval			,
 																			BasicPoint			endval				,
 																			BasicPoint			centerval			,
 																			BasicVector			normalval			)	
-		{																											}
+		{
+			start = startval;
+			end = endval;
+			center = centerval;
+			normal = normalval;
+		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	double				startx				,
 																			double				starty				,
@@ -87,13 +103,23 @@ namespace PririRen
 																			double				normalx				,
 																			double				normaly				,
 																			double				normalz				)
-		{																											}
+		{
+			start = new BasicPoint(startx, starty, startz);
+			end = new BasicPoint(endx, endy, endz);
+			center = new BasicPoint(centerx, centery, centerz);
+			normal = new BasicVector(normalx, normaly, normalz);
+		}
 		//! Draw a circle, passing freeform normal
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	BasicPoint			centerval			,
 																			double				radius				,
 																			BasicVector			normalval			)	
-		{																											}
+		{
+			// The circle starts and ends at angle 0 of the arc's plane.
+			start = end = PointAtAngle(centerval, radius, normalval, 0.0);
+			center = centerval;
+			normal = normalval;
+		}
 		//! Draw an arc, specifying angles
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	BasicPoint			centerval			,
@@ -101,20 +127,43 @@ namespace PririRen
 																			Degree				startAngle			,
 																			Degree				endAngle			,
 																			BasicVector			normalval			)
-		{																											}
+		{
+			start = PointAtAngle(centerval, radius, normalval, startAngle);
+			end = PointAtAngle(centerval, radius, normalval, endAngle);
+			center = centerval;
+			normal = normalval;
+		}
 		//! Draw an arc, specifying start, mid and end point
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	BasicPoint			startpoint			,
 																			BasicPoint			midpoint			,
 																			BasicPoint			endpoint			)
-		{																											}
+		{
+			// The centre is the circumcentre; the normal turns start -> mid -> end counterclockwise,
+			// so the arc passes through midpoint.
+			BasicVector a = startpoint - endpoint, b = midpoint - endpoint, axb = a ^ b;
+			center = endpoint + ((b * a.LengthSq - a * b.LengthSq) ^ axb) * (1.0 / (2.0 * axb.LengthSq));
+			start = startpoint;
+			end = endpoint;
+			normal = ((midpoint - startpoint) ^ (endpoint - midpoint)).GetNormalize();
+		}
 		//! Draw an arc, specifying start, end and radius
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public							BasicArc						(	BasicPoint			startpoint			,
 																			BasicPoint			endpoint			,
 																			double				radius				,
 																			BasicVector			normalvect			)
-		{																											}
+		{
+			// The centre lies on the chord's bisector, on the side that gives a counterclockwise sweep
+			// of at most 180 degrees about the normal; a radius under half the chord gives its midpoint.
+			BasicVector chord = endpoint - startpoint;
+			double half = chord.Length / 2.0;
+			double h = Math.Sqrt(Math.Max(0.0, radius * radius - half * half));
+			center = (startpoint + endpoint) * 0.5 + (normalvect ^ chord).GetNormalize() * h;
+			start = startpoint;
+			end = endpoint;
+			normal = normalvect;
+		}
 		#endregion
 
 		#region Operations - Geometry
@@ -128,38 +177,38 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicArc			BuildWithCenter			(	BasicPoint		center		)
 		{																											
-			return null;
+			return new BasicArc(start, end, center, normal);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicArc			BuildWithStart			(	BasicPoint		newStart	)
 		{																											
-			return null;
+			return new BasicArc(newStart, end, center, normal);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicArc			BuildWithEnd			(	BasicPoint		newEnd		)
 		{																											
-			return null;
+			return new BasicArc(start, newEnd, center, normal);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicArc			BuildWithStartEnd		(	BasicPoint		newStart	,
 																				BasicPoint		newEnd		)
 		{																											
-			return null;
+			return new BasicArc(newStart, newEnd, center, normal);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicArc			BuildWithCenter			(	double				radius		)
 		{																											
-			return null;
+			return new BasicArc(start, end, radius, normal);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					IBasicGeometry		BuildReversed			(											)
 		{																											
-			return null;
+			return new BasicArc(end, start, center, normal * -1.0);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					bool				IsDegenerateCenter		(											)
         {
-			return true;
+			return !IsValidPoint(center) || Radius.EQZero();
 		}
 
 		#region Angle-related methods
@@ -553,7 +602,7 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			List<BasicPoint>	Tessellate		(										)
 		{
-			return null;
+			return Tessellate(DefaultTolerance);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -617,13 +666,27 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			IBasicGeometry				BuildTransformed				(			BasicMatrix			m				)
 		{
-			return null;
+			BasicPoint c = m * center;
+			return new BasicArc(m * start, m * end, c, (m * (center + normal) - c).GetNormalize());
 		}
 
 		//! Add the arc's bounds to a bounding box object
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			void						AddToBounds						(			BoundingBox			b				)
 		{
+			b.AddSafe(start);
+			b.AddSafe(end);
+			// The circle's extremes along each axis, where the sweep reaches them.
+			foreach (BasicVector axis in new[] { new BasicVector(1, 0, 0), new BasicVector(0, 1, 0), new BasicVector(0, 0, 1) })
+			{
+				BasicVector inPlane = axis - normal * (axis.Dot(normal) / normal.LengthSq);
+				if (inPlane.Length.EQZero()) { continue; }
+				foreach (double side in new[] { 1.0, -1.0 })
+				{
+					BasicPoint p = center + inPlane.GetNormalize() * (side * Radius);
+					if (IsCircle || PointInSweep(p)) { b.AddSafe(p); }
+				}
+			}
         }
 
 		#region Parametrics
@@ -632,7 +695,7 @@ namespace PririRen
 		public			TParameter					GetParameter					(			BasicPoint				p			,
 																							bool					clamped		)
 		{
-			return default(TParameter);
+			return GetParameter(ref p, clamped);
 		}
 
 		//! Ref to GetParameter
@@ -640,45 +703,58 @@ namespace PririRen
 		public			TParameter					GetParameter					(	ref		BasicPoint				p			,
 																							bool					clamped		)
 		{
-			return default(TParameter);
+			// -1 for a point off the circle, or past the end when clamped; otherwise the share of the
+			// sweep from the start to the point's angle.
+			BasicVector v = p - center;
+			BasicVector inPlane = v - normal * (v.Dot(normal) / normal.LengthSq);
+			BasicPoint onCircle = center + inPlane.GetNormalize() * Radius;
+			if (inPlane.Length.EQZero() || !Config.EqualsBPoints(ref p, ref onCircle)) { return new TParameter(-1.0); }
+			double angle = GetAngle(p) - StartAngle();
+			if (angle < 0.0) { angle += 360.0; }
+			double t = angle / FullSweep();
+			if (clamped && t > 1.0) { return new TParameter(-1.0); }
+			return new TParameter(t);
 		}
 
 		//! Build the point of the curve at the given parameter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			BasicPoint					ParametricPoint					(			TParameter				t			)
 		{
-			return null;
+			double u = t.Evaluate;
+			if (u == 0.0) { return start; }
+			if (u == 1.0) { return end; }
+			return PointAtAngle(center, Radius, normal, StartAngle() + FullSweep() * u);
 		}
 
 		//! Build the vector at the given parameter
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			BasicVector					ParametricVector				(			TParameter				t			)
 		{
-			return null;
+			return ParametricPoint(t).ToBasicVector;
 		}
 		#endregion
 		//! Clone
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			IBasicGeometry				Clone							(											)
 		{
-			// A struct copy made through the IBasicArc constructor, so the clone is returned boxed
-			// as IBasicGeometry.
+			// A struct copy made through the BasicArc copy constructor, returned boxed as
+			// IBasicGeometry.
 			return new BasicArc											(	this										);
 		}
         #endregion
 		#region Handle the basics of a curve
 		//! Start of the arc
-		public 			BasicPoint				StartPoint				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
+		public 			BasicPoint				StartPoint				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return start; } }
 		//! End of arc
-		public 			BasicPoint				EndPoint				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
+		public 			BasicPoint				EndPoint				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return end; } }
 		//! Starting point vector
-		public			BasicVector				StartVector				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
+		public			BasicVector				StartVector				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return start.ToBasicVector; } }
 		//! Ending point vector
-		public			BasicVector				EndVector				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
+		public			BasicVector				EndVector				{ [MethodImpl(MethodImplOptions.NoInlining)] get { return end.ToBasicVector; } }
 
         [XmlIgnore]
         //! Length of the curve
-        public			double					Length					{ [MethodImpl(MethodImplOptions.NoInlining)] get { return 0; } }
+        public			double					Length					{ [MethodImpl(MethodImplOptions.NoInlining)] get { return Radius * FullSweep() * Math.PI / 180.0; } }
 
 		//! Build a new curve that has a specific length
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -686,7 +762,26 @@ namespace PririRen
 																			PtToMove			ptToChange				, 
 																			TParameter			growFrom				)
 		{
-			return null;
+			// Centre, radius and normal stay; the sweep becomes finalLength / Radius. With growFrom
+			// in [0,1] the point at that parameter stays fixed, else ptToChange picks the end that
+			// moves (EndPt the end, otherwise the start, as BasicLine does).
+			double radius = Radius;
+			if (radius == 0.0) { return new BasicArc(this); }
+			double sweep = finalLength / radius * 180.0 / Math.PI;
+			double g = growFrom.Evaluate;
+			Degree from, to;
+			if (g >= 0.0 && g <= 1.0) {
+				double anchor = StartAngle() + FullSweep() * g;
+				from = anchor - sweep * g;
+				to = anchor + sweep * (1.0 - g);
+			} else if (ptToChange == PtToMove.EndPt) {
+				from = StartAngle();
+				to = from + sweep;
+			} else {
+				to = EndAngle();
+				from = to - sweep;
+			}
+			return new BasicArc(PointAtAngle(center, radius, normal, from), PointAtAngle(center, radius, normal, to), center, normal);
 		}
 
 		//! Default is to grow entire curve in relation to the whole
@@ -694,15 +789,14 @@ namespace PririRen
 		public			IBasicGeometry			BuildWithLength			(	double				finalLength				,
 																			PtToMove			ptToChange				)
 		{
-			return null;
+			return BuildWithLength(finalLength, ptToChange, new TParameter(-1.0));
 		}
 
-		//! Build a copy of this geometry reduced in length by a certain amount, starting at the start of the geo -- use a negative 
-		//! amount to reduce length without moving the start point at all
+		//! Build a copy of this geometry with the given final length, keeping the start point
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			IBasicGeometry			BuildWithLength			(	double				value					)
 		{
-			return null;
+			return BuildWithLength(value, PtToMove.EndPt);
 		}
 		#endregion
 
@@ -712,35 +806,44 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override	bool						Equals							(	object				obj				)      
         {
-			return true;
+			if (obj is BasicArc) {
+				BasicArc other = (BasicArc)obj;
+				return start == other.start && end == other.end && center == other.center && normal.x == other.normal.x && normal.y == other.normal.y && normal.z == other.normal.z;
+			}
+			return false;
 		}
 
 		//! avoids a compiler warning
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override	int							GetHashCode						(											)	   
         {
-            return 0;
+            return start.x.GetHashCode();
 		}
 
-        public bool IsCircle																	{ [MethodImpl(MethodImplOptions.NoInlining)] get { return true; } }
+        public bool IsCircle																	{ [MethodImpl(MethodImplOptions.NoInlining)] get { return start == end; } }
 
 		//! Convert the object to a string
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string						ToString							(											)      
 		{
-			return null;
+			return string.Format("({0} {1} {2} {3})", start.ToString(), end.ToString(), center.ToString(), normal.ToString());
 		} 
 		#endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
         public					FENDETOSystem.ITestCaptureSupport			CreateFrom				(	BinaryReader		reader							)
 		{
-			return null;
+			// Reads start, end, centre and normal in the order BinarySerializeOut writes them.
+			return new BasicArc(new BasicPoint(reader), new BasicPoint(reader), new BasicPoint(reader), new BasicPoint(reader).ToBasicVector);
 		}
 
 		//! Standard
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			void		BinarySerializeOut							(	BinaryWriter	writer							)
 		{
+			start.BinarySerializeOut(writer);
+			end.BinarySerializeOut(writer);
+			center.BinarySerializeOut(writer);
+			new BasicPoint(normal.x, normal.y, normal.z).BinarySerializeOut(writer);
         }
 
         #region ITest overrides
@@ -748,7 +851,9 @@ namespace PririRen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public			string		BinarySerializeOut							(												)
         {
-			return null;
+			string tmpFilename = FileTools.GetTempFileNameExtended(".bin");
+			FileTools.WriteFileTempAsBinary(tmpFilename, this);
+			return tmpFilename;
 
 		}
 
@@ -757,14 +862,15 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static			BasicArc	BinarySerializeFrom							(	string			sourceFilename					)
 		{
-			return default(BasicArc);
+			return (BasicArc)FileTools.ReadFileTempAsBinary(sourceFilename, new BasicArc());
 			}
 
 		//! This is an overridden method standard to all our supporting classes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public					string		AsTestConstructor							(												)
 		{
-			return null;
+			// C# source that recreates this arc through the twelve-double constructor.
+			return string.Format("new BasicArc({0})", string.Join(",", new[] { start.x, start.y, start.z, end.x, end.y, end.z, center.x, center.y, center.z, normal.x, normal.y, normal.z }));
 		}
 
 		#region info
@@ -772,57 +878,116 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			void						GetInfo						(	ref Dictionary<string,object>			info			)
 		{
+			info.Add("nX", start.x.ToString());
+			info.Add("nY", start.y.ToString());
+			info.Add("nZ", start.z.ToString());
+			info.Add("nX1", end.x.ToString());
+			info.Add("nY1", end.y.ToString());
+			info.Add("nZ1", end.z.ToString());
+			info.Add("cX", center.x.ToString());
+			info.Add("cY", center.y.ToString());
+			info.Add("cZ", center.z.ToString());
+			info.Add("Radius", Radius.ToString());
 		}
 		#endregion
         #endregion
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private							List<IBasicGeometry>			BreakAtPoints		(	List<BasicPoint>					points		)
 		{
-			return null;
+			List<TParameter> scope = new List<TParameter>();
+			foreach (BasicPoint p in points) {
+				scope.Add(GetParameter(p, true));
+			}
+			return Break(scope);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			IBasicGeometry				BuildCombined					(	IBasicGeometry				extendWith		)
         {
 
+			// Joins an arc of the same circle that starts where this one ends; anything else gives null.
+			if (extendWith is BasicArc) {
+				BasicArc a = (BasicArc)extendWith;
+				if (end == a.start && center == a.center && normal.NormEquals(a.normal)) {
+					return new BasicArc(start, a.end, center, normal);
+				}
+			}
 			return null;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			List<IBasicGeometry>		Break							(	List<TParameter>			tlist			)
 		{
-			return null;
+			// As BasicLine.Break: 0 and 1 are added to the caller's list, which is sorted in place,
+			// and a sub-arc is built between neighbouring parameters up to the first above 1.
+			List<IBasicGeometry> geoms = new List<IBasicGeometry>();
+			tlist.Add(new TParameter(0.0));
+			tlist.Add(new TParameter(1.0));
+			tlist.Sort((x, y) => x.Evaluate.CompareTo(y.Evaluate));
+			for (int i = 0; i < tlist.Count - 1; ++i) {
+				if (tlist[i + 1].Evaluate > 1.0) { break; }
+				geoms.Add(new BasicArc(ParametricPoint(tlist[i]), ParametricPoint(tlist[i + 1]), center, normal));
+			}
+			return geoms;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			List<IBasicGeometry>		Break							(	List<BasicPoint>			p				)
 		{
-			return null;
+			return BreakAtPoints(p);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			BasicPoint					GetExtentPoint					(	BasicVector					direction		)
 		{
-			return null;
+			// The farthest along direction of the ends and of the circle's extreme point, where the
+			// sweep reaches it; on a tie EndPoint.
+			BasicPoint best = EndPoint;
+			if (direction.Dot(StartVector) > direction.Dot(best.ToBasicVector)) { best = StartPoint; }
+			BasicVector inPlane = direction - normal * (direction.Dot(normal) / normal.LengthSq);
+			if (!inPlane.Length.EQZero()) {
+				BasicPoint extreme = center + inPlane.GetNormalize() * Radius;
+				if ((IsCircle || PointInSweep(extreme)) && direction.Dot(extreme.ToBasicVector) > direction.Dot(best.ToBasicVector)) { best = extreme; }
+			}
+			return best;
 		}
 
 		#region Arc-specific items
-		public				BasicPoint			Center			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
-		public				BasicVector			Normal			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return null; } }
-		public				double				Radius			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return 0; } }
+		public				BasicPoint			Center			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return center; } }
+		public				BasicVector			Normal			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return normal; } }
+		public				double				Radius			{ [MethodImpl(MethodImplOptions.NoInlining)] get { return (start - center).Length; } }
 		#endregion
+
+		private				BasicPoint			start, end, center;
+		private				BasicVector			normal;
+
+		//! Step along the arc used when no tolerance is given
+		private const		double				DefaultTolerance = 1.0;
+
+		private static bool IsValidPoint(BasicPoint p) { return !ReferenceEquals(p, null) && !p.isInvalid; }
+
+		//! The sweep in degrees, 360 for a full circle
+		private double FullSweep() { return IsCircle ? 360.0 : (double)Sweep(); }
+
+		//! The point at an angle in the plane of the frame GetAngle measures in
+		private static BasicPoint PointAtAngle(BasicPoint c, double radius, BasicVector n, Degree angle)
+		{
+			Point3d frame = new Point3d(c, n);
+			double a = angle.ToRadians();
+			return c + frame.XAxis * (radius * Math.Cos(a)) + frame.YAxis * (radius * Math.Sin(a));
+		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			static			bool			operator ==							(	BasicArc			left			, 
 																									BasicArc			right			)
 		{
-			return true;
+			return left.Equals(right);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			static			bool			operator !=							(	BasicArc			left			, 
 																									BasicArc			right			)
 		{
-			return true;
+			return !left.Equals(right);
 		}
 	}
  }

@@ -231,7 +231,7 @@ namespace PririRen
 				BasicPoint anchor = ParametricPoint(growFrom);
 				return new BasicLine(anchor - v * g, anchor + v * (1.0 - g));
 			}
-			return ptToChange == PtToMove.endPoint 
+			return ptToChange == PtToMove.EndPt 
 				? new BasicLine(start, start + v) 
 				: new BasicLine(end - v, end);
 		}
@@ -250,7 +250,7 @@ namespace PririRen
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public IBasicGeometry BuildWithLength(double d) {
-			return BuildWithLength(d, PtToMove.endPoint);
+			return BuildWithLength(d, PtToMove.EndPt);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

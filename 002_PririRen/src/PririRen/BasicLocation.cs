@@ -11,132 +11,154 @@ namespace PririRen
     /// </summary>
     public class BasicLocation : IBasicGeometry, ITestCaptureSupport
     {
+        private BasicPoint point;
+
         public BasicLocation()
         {
+            point = new BasicPoint();
         }
 
         public BasicLocation(BasicPoint p)
         {
+            point = new BasicPoint(p.x, p.y, p.z);
         }
 
         public BasicLocation(BasicLocation bl)
         {
+            point = new BasicPoint(bl.point.x, bl.point.y, bl.point.z);
         }
 
         public BasicLocation(double xval, double yval)
         {
+            point = new BasicPoint(xval, yval);
         }
 
         public BasicLocation(double xval, double yval, double zval)
         {
+            point = new BasicPoint(xval, yval, zval);
         }
 
         public BasicLocation(Millimeter xval, Millimeter yval, Millimeter zval)
         {
-        }
-
-        public BasicLocation(string s, ParseStyle parse)
-        {
+            point = new BasicPoint(xval.Value, yval.Value, zval.Value);
         }
 
         /// <summary>
-        /// Every length-building overload returns null here, so callers must handle a null result.
+        /// Reads two or three coordinates, invariant culture, in the form BasicPoint.ToString gives
+        /// ("(1, 2, 3)") or separated by white space; parentheses are optional.
+        /// </summary>
+        public BasicLocation(string s, ParseStyle parse)
+        {
+            char[] separators = parse == ParseStyle.CommaSeparated ? new[] { ',' } : new[] { ' ', '\t' };
+            string[] parts = s.Trim().TrimStart('(').TrimEnd(')').Split(separators, System.StringSplitOptions.RemoveEmptyEntries);
+            double[] v = new double[3];
+            for (int i = 0; i < parts.Length; i++)
+            {
+                v[i] = double.Parse(parts[i], System.Globalization.CultureInfo.InvariantCulture);
+            }
+            point = new BasicPoint(v[0], v[1], v[2]);
+        }
+
+        /// <summary>
+        /// A location has no length to change: every length-building overload returns a copy.
         /// </summary>
         public IBasicGeometry BuildWithLength(double finalLength, PtToMove ptToChange)
         {
-            return null;
+            return Clone();
         }
 
         public IBasicGeometry BuildWithLength(double finalLength, PtToMove ptToChange, TParameter growFrom)
         {
-            return null;
+            return Clone();
         }
 
         public IBasicGeometry BuildWithLength(double length)
         {
-            return null;
+            return Clone();
         }
 
         /// <summary>
-        /// Both conversions between BasicPoint and BasicLocation return null, whatever the input.
+        /// Both conversions between BasicPoint and BasicLocation copy the point; null stays null.
         /// </summary>
         public static implicit operator BasicLocation(BasicPoint p)
         {
-            return null;
+            return ReferenceEquals(p, null) ? null : new BasicLocation(p);
         }
 
         /// <summary>
-        /// Transforming a location by a matrix yields null rather than a moved location.
+        /// Transforming a location by a matrix moves its point; null stays null.
         /// </summary>
         public static BasicLocation operator *(BasicMatrix m, BasicLocation l)
         {
-            return null;
+            return l == null ? null : new BasicLocation(m * l.point);
         }
 
         public static implicit operator BasicPoint(BasicLocation bl)
         {
-            return null;
+            return bl == null ? null : new BasicPoint(bl.point.x, bl.point.y, bl.point.z);
         }
 
         public void Tessellate(BasicTesselation target)
         {
+            target.AddPath(new List<BasicPoint> { point });
         }
 
         public IBasicGeometry GetOffset(double dist, ref BasicVector zView)
         {
-            return null;
+            return Clone();
         }
 
         public void AddToBounds(BoundingBox b)
         {
+            b.AddSafe(point);
         }
 
         public IBasicGeometry BuildTransformed(BasicMatrix m)
         {
-            return null;
+            return m * this;
         }
 
         public IBasicGeometry BuildReversed()
         {
-            return null;
+            return Clone();
         }
 
         public IBasicGeometry Clone()
         {
-            return null;
+            return new BasicLocation(this);
         }
 
         /// <summary>
-        /// Start and end points and vectors are all null, so code reading them needs a null check.
+        /// Start and end are both the location's point.
         /// </summary>
         public BasicPoint StartPoint
         {
-            get { return null; }
+            get { return point; }
         }
 
         public BasicPoint EndPoint
         {
-            get { return null; }
+            get { return point; }
         }
 
         public BasicVector StartVector
         {
-            get { return null; }
+            get { return point.ToBasicVector; }
         }
 
         public BasicVector EndVector
         {
-            get { return null; }
+            get { return point.ToBasicVector; }
         }
 
         public BasicPoint ParametricPoint(TParameter t)
         {
-            return null;
+            return point;
         }
 
         public BasicVector ParametricVector(TParameter t)
         {
-            return null;
+            return point.ToBasicVector;
         }
 
         /// <summary>
@@ -150,79 +172,83 @@ namespace PririRen
 
         public TParameter GetParameter(BasicPoint p, bool clamped)
         {
-            return null;
+            return GetParameter(ref p, clamped);
         }
 
         public TParameter GetParameter(ref BasicPoint p, bool clamped)
         {
-            return null;
+            return new TParameter(Config.EqualsBPoints(ref p, ref point) ? 0.0 : -1.0);
         }
 
-        /// <summary>
-        /// Always true, even though most members return null.
-        /// </summary>
         public bool Valid
         {
-            get { return true; }
+            get { return !point.isInvalid; }
         }
 
         /// <summary>
-        /// Breaking by parameters or by points returns null, not an empty list.
+        /// Breaking by parameters or by points gives a list holding one copy of the location.
         /// </summary>
         public List<IBasicGeometry> Break(List<TParameter> t)
         {
-            return null;
+            return Break();
         }
 
         public List<IBasicGeometry> Break(List<BasicPoint> p)
         {
-            return null;
+            return Break();
         }
 
         private List<IBasicGeometry> Break()
         {
-            return null;
+            return new List<IBasicGeometry> { Clone() };
         }
 
         public void GetInfo(ref Dictionary<string, object> info)
         {
+            info.Add("nX", point.x.ToString());
+            info.Add("nY", point.y.ToString());
+            info.Add("nZ", point.z.ToString());
         }
 
         public IBasicGeometry BuildCombined(IBasicGeometry extendWith)
         {
-            return null;
+            BasicLocation other = extendWith as BasicLocation;
+            return other != null && other.point == point ? Clone() : null;
         }
 
         public BasicPoint GetExtentPoint(BasicVector direction)
         {
-            return null;
+            return point;
         }
 
         /// <summary>
-        /// Test-capture reading and writing return null and write nothing.
+        /// Test capture writes and reads the point's three coordinates.
         /// </summary>
         public ITestCaptureSupport CreateFrom(System.IO.BinaryReader reader)
         {
-            return null;
+            return new BasicLocation(new BasicPoint(reader));
         }
 
         public void BinarySerializeOut(System.IO.BinaryWriter writer)
         {
+            point.BinarySerializeOut(writer);
         }
 
         public string BinarySerializeOut()
         {
-            return null;
+            string tmpFilename = FileTools.GetTempFileNameExtended(".bin");
+            FileTools.WriteFileTempAsBinary(tmpFilename, this);
+            return tmpFilename;
         }
 
         public static BasicLocation BinarySerializeFrom(string sourceFilename)
         {
-            return null;
+            return (BasicLocation)FileTools.ReadFileTempAsBinary(sourceFilename, new BasicLocation());
         }
 
         public string AsTestConstructor()
         {
-            return null;
+            return string.Format("new BasicLocation({0},{1},{2})", point.x, point.y, point.z);
         }
     }
 }
