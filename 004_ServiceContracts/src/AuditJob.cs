@@ -247,13 +247,13 @@ namespace ServiceContracts
 						// The reference is cleared before removing from the old job's set, to
 						// avoid re-entrant updates.
 						this._Job.Entity = null;
-						previousValue.AuditJob.Remove(this);
+						previousValue.AuditJobs.Remove(this);
 					}
 					this._Job.Entity = value;
 					if ((value != null))
 					{
-						// This keeps Job.AuditJob consistent with this reference.
-						value.AuditJob.Add(this);
+						// This keeps Job.AuditJobs consistent with this reference.
+						value.AuditJobs.Add(this);
 						// The key is copied from the job and may be Guid.Empty if the job is not
 						// yet inserted.
 						this._JobUID = value.JobID;

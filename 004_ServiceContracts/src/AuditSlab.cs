@@ -250,14 +250,14 @@ namespace ServiceContracts
 						// The reference is cleared before removing from the old slab's set, which
 						// prevents re-entry with a stale reference.
 						this._Slab.Entity = null;
-						previousValue.AuditSlab.Remove(this);
+						previousValue.AuditSlabs.Remove(this);
 					}
 					this._Slab.Entity = value;
 					if ((value != null))
 					{
-						// This keeps the slab's AuditSlab collection consistent with this
+						// This keeps the slab's AuditSlabs collection consistent with this
 						// reference.
-						value.AuditSlab.Add(this);
+						value.AuditSlabs.Add(this);
 						// The key is copied from the slab, and may still be Guid.Empty if the slab
 						// is unsaved.
 						this._SlabUID = value.SlabID;

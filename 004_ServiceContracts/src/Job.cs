@@ -297,7 +297,7 @@ namespace ServiceContracts
 		}
 		
 		/// <summary>
-		/// The set is exposed as AuditJobs, while the attach callbacks write to AuditJob.Job1, the
+		/// The set is exposed as AuditJobs, while the attach callbacks write to AuditJob.Job, the
 		/// reference that points back here.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="Job_AuditJob", Storage="_Job1s", ThisKey="JobID", OtherKey="JobUID")]
@@ -488,7 +488,7 @@ namespace ServiceContracts
 		private void attach_AuditJobs(AuditJob entity)
 		{
 			this.SendPropertyChanging();
-			entity.Job1 = this;
+			entity.Job = this;
 		}
 		
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -496,7 +496,7 @@ namespace ServiceContracts
 		private void detach_AuditJobs(AuditJob entity)
 		{
 			this.SendPropertyChanging();
-			entity.Job1 = null;
+			entity.Job = null;
 		}
 	}
 }

@@ -37,6 +37,12 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("MachineConfigID");
+				}
 			}
 		}
 		
@@ -49,6 +55,12 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Id1 != value))
+				{
+					this.SendPropertyChanging();
+					this._Id1 = value;
+					this.SendPropertyChanged("ID");
+				}
 			}
 		}
 		
@@ -61,15 +73,29 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._DXFConfig != value))
+				{
+					this.SendPropertyChanging();
+					this._DXFConfig = value;
+					this.SendPropertyChanged("DXFConfig");
+				}
 			}
 		}
 		
 		protected virtual void SendPropertyChanging()
 		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
 		}
 		   
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 }

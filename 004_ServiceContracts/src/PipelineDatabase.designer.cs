@@ -42,10 +42,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-                return default(System.Guid);
+                return this._Id;
 			}
 			set
 			{
+				if ((this._Id != value))
+				{
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+				}
 			}
 		}
 		
@@ -54,10 +60,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Name;
 			}
 			set
 			{
+				if ((this._Name != value))
+				{
+					this.SendPropertyChanging();
+					this._Name = value;
+					this.SendPropertyChanged("Name");
+				}
 			}
 		}
 		
@@ -66,10 +78,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._BrandIDs;
 			}
 			set
 			{
+				if ((this._BrandIDs != value))
+				{
+					this.SendPropertyChanging();
+					this._BrandIDs = value;
+					this.SendPropertyChanged("BrandIDs");
+				}
 			}
 		}
 
@@ -77,11 +95,11 @@ namespace ServiceContracts
 		{
 			add
 			{
-
+				this.propertyChanging += value;
 			}
 			remove
 			{
-
+				this.propertyChanging -= value;
 			}
 		}
 		
@@ -89,22 +107,28 @@ namespace ServiceContracts
 		{
 			add
 			{
-
+				this.propertyChanged += value;
 			}
 			remove
 			{
-
+				this.propertyChanged -= value;
 			}
 		}
 
 		protected virtual void SendPropertyChanging()
 		{
-
+			if ((this.propertyChanging != null))
+			{
+				this.propertyChanging(this, emptyChangingEventArgs);
+			}
 		}
 
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
-
+			if ((this.propertyChanged != null))
+			{
+				this.propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -143,10 +167,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._ConversionID;
 			}
 			set
 			{
+				if ((this._ConversionID != value))
+				{
+					this.SendPropertyChanging();
+					this._ConversionID = value;
+					this.SendPropertyChanged("ConversionID");
+				}
 			}
 		}
 		
@@ -155,10 +185,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._CompanyUID;
 			}
 			set
 			{
+				if ((this._CompanyUID != value))
+				{
+					this.SendPropertyChanging();
+					this._CompanyUID = value;
+					this.SendPropertyChanged("CompanyUID");
+				}
 			}
 		}
 		
@@ -167,10 +203,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._LocalPropertyName;
 			}
 			set
 			{
+				if ((this._LocalPropertyName != value))
+				{
+					this.SendPropertyChanging();
+					this._LocalPropertyName = value;
+					this.SendPropertyChanged("LocalPropertyName");
+				}
 			}
 		}
 		
@@ -179,10 +221,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._RemotePropertyName;
 			}
 			set
 			{
+				if ((this._RemotePropertyName != value))
+				{
+					this.SendPropertyChanging();
+					this._RemotePropertyName = value;
+					this.SendPropertyChanged("RemotePropertyName");
+				}
 			}
 		}
 
@@ -202,11 +250,11 @@ namespace ServiceContracts
 		{
 			add
 			{
-
+				this.propertyChanging += value;
 			}
 			remove
 			{
-
+				this.propertyChanging -= value;
 			}
 		}
 		
@@ -214,22 +262,28 @@ namespace ServiceContracts
 		{
 			add
 			{
-
+				this.propertyChanged += value;
 			}
 			remove
 			{
-
+				this.propertyChanged -= value;
 			}
 		}
 
 		protected virtual void SendPropertyChanging()
 		{
-
+			if ((this.propertyChanging != null))
+			{
+				this.propertyChanging(this, emptyChangingEventArgs);
+			}
 		}
 
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
-
+			if ((this.propertyChanged != null))
+			{
+				this.propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -274,10 +328,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._JobSlabContourID;
 			}
 			set
 			{
+				if ((this._JobSlabContourID != value))
+				{
+					this.SendPropertyChanging();
+					this._JobSlabContourID = value;
+					this.SendPropertyChanged("JobSlabContourID");
+				}
 			}
 		}
 		
@@ -286,10 +346,20 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._JobSlabUID;
 			}
 			set
 			{
+				if ((this._JobSlabUID != value))
+				{
+					if (this._JobSlab.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._JobSlabUID = value;
+					this.SendPropertyChanged("JobSlabUID");
+				}
 			}
 		}
 		
@@ -298,10 +368,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Template;
 			}
 			set
 			{
+				if ((this._Template != value))
+				{
+					this.SendPropertyChanging();
+					this._Template = value;
+					this.SendPropertyChanged("Template");
+				}
 			}
 		}
 		
@@ -310,10 +386,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._ContourID;
 			}
 			set
 			{
+				if ((this._ContourID != value))
+				{
+					this.SendPropertyChanging();
+					this._ContourID = value;
+					this.SendPropertyChanged("ContourID");
+				}
 			}
 		}
 		
@@ -322,10 +404,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(double);
+				return this._Length;
 			}
 			set
 			{
+				if ((this._Length != value))
+				{
+					this.SendPropertyChanging();
+					this._Length = value;
+					this.SendPropertyChanged("Length");
+				}
 			}
 		}
 		
@@ -334,10 +422,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(double);
+				return this._Width;
 			}
 			set
 			{
+				if ((this._Width != value))
+				{
+					this.SendPropertyChanging();
+					this._Width = value;
+					this.SendPropertyChanged("Width");
+				}
 			}
 		}
 		
@@ -346,10 +440,16 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(double);
+				return this._Area;
 			}
 			set
 			{
+				if ((this._Area != value))
+				{
+					this.SendPropertyChanging();
+					this._Area = value;
+					this.SendPropertyChanged("Area");
+				}
 			}
 		}
 		
@@ -358,10 +458,32 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return null;
+				return this._JobSlab.Entity;
 			}
 			set
 			{
+				JobSlab previousValue = this._JobSlab.Entity;
+				if (((previousValue != value) 
+							|| (this._JobSlab.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._JobSlab.Entity = null;
+						previousValue.JobSlabContours.Remove(this);
+					}
+					this._JobSlab.Entity = value;
+					if ((value != null))
+					{
+						value.JobSlabContours.Add(this);
+						this._JobSlabUID = value.JobSlabID;
+					}
+					else
+					{
+						this._JobSlabUID = default(System.Guid);
+					}
+					this.SendPropertyChanged("JobSlab");
+				}
 			}
 		}
 
@@ -369,9 +491,11 @@ namespace ServiceContracts
 		{
 			add
 			{
+				this.propertyChanging += value;
 			}
 			remove
 			{
+				this.propertyChanging -= value;
 			}
 		}
 		
@@ -379,20 +503,28 @@ namespace ServiceContracts
 		{
 			add
 			{
+				this.propertyChanged += value;
 			}
 			remove
 			{
+				this.propertyChanged -= value;
 			}
 		}
 
 		protected virtual void SendPropertyChanging()
 		{
-
+			if ((this.propertyChanging != null))
+			{
+				this.propertyChanging(this, emptyChangingEventArgs);
+			}
 		}
 
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
-
+			if ((this.propertyChanged != null))
+			{
+				this.propertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 
@@ -412,10 +544,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Role;
 			}
 			set
 			{
+				if ((this._Role != value))
+				{
+					this._Role = value;
+				}
 			}
 		}
 		
@@ -424,10 +560,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(object);
+				return this._Description;
 			}
 			set
 			{
+				if ((this._Description != value))
+				{
+					this._Description = value;
+				}
 			}
 		}
 	}
@@ -446,10 +586,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._PermissionName;
 			}
 			set
 			{
+				if ((this._PermissionName != value))
+				{
+					this._PermissionName = value;
+				}
 			}
 		}
 	}
@@ -468,10 +612,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Id;
 			}
 			set
 			{
+				if ((this._Id != value))
+				{
+					this._Id = value;
+				}
 			}
 		}
 	}
@@ -492,11 +640,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._TableName;
 			}
 			set
 			{
-
+				if ((this._TableName != value))
+				{
+					this._TableName = value;
+				}
 			}
 		}
 		
@@ -505,11 +656,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._ColumnName;
 			}
 			set
 			{
-
+				if ((this._ColumnName != value))
+				{
+					this._ColumnName = value;
+				}
 			}
 		}
 	}
@@ -530,10 +684,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._SchemaName;
 			}
 			set
 			{
+				if ((this._SchemaName != value))
+				{
+					this._SchemaName = value;
+				}
 			}
 		}
 		
@@ -542,10 +700,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._ViewName;
 			}
 			set
 			{
+				if ((this._ViewName != value))
+				{
+					this._ViewName = value;
+				}
 			}
 		}
 	}
@@ -564,10 +726,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(object);
+				return this._Value;
 			}
 			set
 			{
+				if ((this._Value != value))
+				{
+					this._Value = value;
+				}
 			}
 		}
 	}
@@ -586,10 +752,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Column1;
 			}
 			set
 			{
+				if ((this._Column1 != value))
+				{
+					this._Column1 = value;
+				}
 			}
 		}
 	}
@@ -612,11 +782,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._UserName;
 			}
 			set
 			{
-
+				if ((this._UserName != value))
+				{
+					this._UserName = value;
+				}
 			}
 		}
 		
@@ -625,11 +798,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._RoleName;
 			}
 			set
 			{
-
+				if ((this._RoleName != value))
+				{
+					this._RoleName = value;
+				}
 			}
 		}
 		
@@ -638,11 +814,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._LoginName;
 			}
 			set
 			{
-
+				if ((this._LoginName != value))
+				{
+					this._LoginName = value;
+				}
 			}
 		}
 	}
@@ -667,11 +846,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Name;
 			}
 			set
 			{
-
+				if ((this._Name != value))
+				{
+					this._Name = value;
+				}
 			}
 		}
 		
@@ -680,11 +862,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._ViewVisible;
 			}
 			set
 			{
-
+				if ((this._ViewVisible != value))
+				{
+					this._ViewVisible = value;
+				}
 			}
 		}
 		
@@ -693,11 +878,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(int);
+				return this._Ordinal;
 			}
 			set
 			{
-
+				if ((this._Ordinal != value))
+				{
+					this._Ordinal = value;
+				}
 			}
 		}
 		
@@ -706,11 +894,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Query;
 			}
 			set
 			{
-
+				if ((this._Query != value))
+				{
+					this._Query = value;
+				}
 			}
 		}
 	}
@@ -741,11 +932,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._SlabTransactionID;
 			}
 			set
 			{
-
+				if ((this._SlabTransactionID != value))
+				{
+					this._SlabTransactionID = value;
+				}
 			}
 		}
 		
@@ -754,11 +948,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.Guid);
+				return this._SlabUID;
 			}
 			set
 			{
-
+				if ((this._SlabUID != value))
+				{
+					this._SlabUID = value;
+				}
 			}
 		}
 		
@@ -767,11 +964,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(System.DateTime);
+				return this._Timestamp;
 			}
 			set
 			{
-
+				if ((this._Timestamp != value))
+				{
+					this._Timestamp = value;
+				}
 			}
 		}
 		
@@ -780,11 +980,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Activity;
 			}
 			set
 			{
-
+				if ((this._Activity != value))
+				{
+					this._Activity = value;
+				}
 			}
 		}
 		
@@ -793,10 +996,14 @@ namespace ServiceContracts
 		{
 			get
 			{
-				return default(string);
+				return this._Username;
 			}
 			set
 			{
+				if ((this._Username != value))
+				{
+					this._Username = value;
+				}
 			}
 		}
 

@@ -21,11 +21,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Guid);
+				return this._SlabID;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._SlabID != value))
+				{
+					this.SendPropertyChanging();
+					this._SlabID = value;
+					this.SendPropertyChanged("SlabID");
+				}
 			}
 		}
 		
@@ -39,11 +45,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<System.Guid>);
+				return this._ParentSlabUID;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._ParentSlabUID != value))
+				{
+					this.SendPropertyChanging();
+					this._ParentSlabUID = value;
+					this.SendPropertyChanged("ParentSlabUID");
+				}
 			}
 		}
 		
@@ -57,11 +69,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(int);
+				return this._Template;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Template != value))
+				{
+					this.SendPropertyChanging();
+					this._Template = value;
+					this.SendPropertyChanged("Template");
+				}
 			}
 		}
 		
@@ -71,11 +89,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._Area;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Area != value))
+				{
+					this.SendPropertyChanging();
+					this._Area = value;
+					this.SendPropertyChanged("Area");
+				}
 			}
 		}
 		
@@ -85,11 +109,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Type;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Type != value))
+				{
+					this.SendPropertyChanging();
+					this._Type = value;
+					this.SendPropertyChanged("Type");
+				}
 			}
 		}
 		
@@ -99,11 +129,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._InventoryID;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._InventoryID != value))
+				{
+					this.SendPropertyChanging();
+					this._InventoryID = value;
+					this.SendPropertyChanged("InventoryID");
+				}
 			}
 		}
 		
@@ -113,11 +149,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<bool>);
+				return this._InJob;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._InJob != value))
+				{
+					this.SendPropertyChanging();
+					this._InJob = value;
+					this.SendPropertyChanged("InJob");
+				}
 			}
 		}
 		
@@ -132,11 +174,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(XElement);
+				return this._LocationMarks;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._LocationMarks != value))
+				{
+					this.SendPropertyChanging();
+					this._LocationMarks = value;
+					this.SendPropertyChanged("LocationMarks");
+				}
 			}
 		}
 		
@@ -146,11 +194,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableB;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableB != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableB = value;
+					this.SendPropertyChanged("UsableB");
+				}
 			}
 		}
 		
@@ -160,11 +214,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableC;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableC != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableC = value;
+					this.SendPropertyChanged("UsableC");
+				}
 			}
 		}
 		
@@ -174,11 +234,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableD;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableD != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableD = value;
+					this.SendPropertyChanged("UsableD");
+				}
 			}
 		}
 		
@@ -188,11 +254,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableRotation;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableRotation != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableRotation = value;
+					this.SendPropertyChanged("UsableRotation");
+				}
 			}
 		}
 		
@@ -206,11 +278,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableArea;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableArea != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableArea = value;
+					this.SendPropertyChanged("UsableArea");
+				}
 			}
 		}
 		
@@ -220,11 +298,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._SourceID;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._SourceID != value))
+				{
+					this.SendPropertyChanging();
+					this._SourceID = value;
+					this.SendPropertyChanged("SourceID");
+				}
 			}
 		}
 		
@@ -234,11 +318,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Status;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Status != value))
+				{
+					this.SendPropertyChanging();
+					this._Status = value;
+					this.SendPropertyChanged("Status");
+				}
 			}
 		}
 		
@@ -251,11 +341,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<System.DateTime>);
+				return this._HoldUntil;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._HoldUntil != value))
+				{
+					this.SendPropertyChanging();
+					this._HoldUntil = value;
+					this.SendPropertyChanged("HoldUntil");
+				}
 			}
 		}
 		
@@ -265,11 +361,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<bool>);
+				return this._Consignment;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Consignment != value))
+				{
+					this.SendPropertyChanging();
+					this._Consignment = value;
+					this.SendPropertyChanged("Consignment");
+				}
 			}
 		}
 		
@@ -279,11 +381,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableX;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableX != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableX = value;
+					this.SendPropertyChanged("UsableX");
+				}
 			}
 		}
 		
@@ -293,11 +401,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableY;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableY != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableY = value;
+					this.SendPropertyChanged("UsableY");
+				}
 			}
 		}
 		
@@ -307,11 +421,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._UsableA;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._UsableA != value))
+				{
+					this.SendPropertyChanging();
+					this._UsableA = value;
+					this.SendPropertyChanged("UsableA");
+				}
 			}
 		}
 		
@@ -321,11 +441,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._PartialResolutionPixelScale;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._PartialResolutionPixelScale != value))
+				{
+					this.SendPropertyChanging();
+					this._PartialResolutionPixelScale = value;
+					this.SendPropertyChanged("PartialResolutionPixelScale");
+				}
 			}
 		}
 		
@@ -335,11 +461,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<int>);
+				return this._Brand;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Brand != value))
+				{
+					this.SendPropertyChanging();
+					this._Brand = value;
+					this.SendPropertyChanged("Brand");
+				}
 			}
 		}
 		
@@ -349,11 +481,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<long>);
+				return this._AuthenticDigitalSlab;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._AuthenticDigitalSlab != value))
+				{
+					this.SendPropertyChanging();
+					this._AuthenticDigitalSlab = value;
+					this.SendPropertyChanged("AuthenticDigitalSlab");
+				}
 			}
 		}
 		
@@ -363,11 +501,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Version;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Version != value))
+				{
+					this.SendPropertyChanging();
+					this._Version = value;
+					this.SendPropertyChanged("Version");
+				}
 			}
 		}
 		
@@ -377,11 +521,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<System.DateTime>);
+				return this._CreationDate;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._CreationDate != value))
+				{
+					this.SendPropertyChanging();
+					this._CreationDate = value;
+					this.SendPropertyChanged("CreationDate");
+				}
 			}
 		}
 		
@@ -391,11 +541,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Origin;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Origin != value))
+				{
+					this.SendPropertyChanging();
+					this._Origin = value;
+					this.SendPropertyChanged("Origin");
+				}
 			}
 		}
 		
@@ -405,11 +561,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Material;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Material != value))
+				{
+					this.SendPropertyChanging();
+					this._Material = value;
+					this.SendPropertyChanged("Material");
+				}
 			}
 		}
 		
@@ -423,11 +585,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._ThicknessNominal;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._ThicknessNominal != value))
+				{
+					this.SendPropertyChanging();
+					this._ThicknessNominal = value;
+					this.SendPropertyChanged("ThicknessNominal");
+				}
 			}
 		}
 		
@@ -441,11 +609,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._ThicknessActual;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._ThicknessActual != value))
+				{
+					this.SendPropertyChanging();
+					this._ThicknessActual = value;
+					this.SendPropertyChanged("ThicknessActual");
+				}
 			}
 		}
 		
@@ -455,11 +629,21 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<System.Guid>);
+				return this._CalibrationUID;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._CalibrationUID != value))
+				{
+					if (this._Calibration.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._CalibrationUID = value;
+					this.SendPropertyChanged("CalibrationUID");
+				}
 			}
 		}
 		
@@ -469,11 +653,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._PixelScale;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._PixelScale != value))
+				{
+					this.SendPropertyChanging();
+					this._PixelScale = value;
+					this.SendPropertyChanged("PixelScale");
+				}
 			}
 		}
 		
@@ -486,11 +676,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._LengthActual;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._LengthActual != value))
+				{
+					this.SendPropertyChanging();
+					this._LengthActual = value;
+					this.SendPropertyChanged("LengthActual");
+				}
 			}
 		}
 		
@@ -500,11 +696,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(System.Nullable<double>);
+				return this._WidthActual;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._WidthActual != value))
+				{
+					this.SendPropertyChanging();
+					this._WidthActual = value;
+					this.SendPropertyChanged("WidthActual");
+				}
 			}
 		}
 		
@@ -514,11 +716,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._LengthNominal;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._LengthNominal != value))
+				{
+					this.SendPropertyChanging();
+					this._LengthNominal = value;
+					this.SendPropertyChanged("LengthNominal");
+				}
 			}
 		}
 		
@@ -528,11 +736,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._WidthNominal;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._WidthNominal != value))
+				{
+					this.SendPropertyChanging();
+					this._WidthNominal = value;
+					this.SendPropertyChanged("WidthNominal");
+				}
 			}
 		}
 		
@@ -542,11 +756,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Lot;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Lot != value))
+				{
+					this.SendPropertyChanging();
+					this._Lot = value;
+					this.SendPropertyChanged("Lot");
+				}
 			}
 		}
 		
@@ -556,11 +776,17 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(string);
+				return this._Name;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				if ((this._Name != value))
+				{
+					this.SendPropertyChanging();
+					this._Name = value;
+					this.SendPropertyChanged("Name");
+				}
 			}
 		}
 		
@@ -574,11 +800,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<Slab>);
+				return this._Slabs;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._Slabs.Assign(value);
 			}
 		}
 		
@@ -588,11 +815,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<JobSlab>);
+				return this._JobSlabs;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._JobSlabs.Assign(value);
 			}
 		}
 		
@@ -606,11 +834,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<AuditSlab>);
+				return this._Slab1s;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._Slab1s.Assign(value);
 			}
 		}
 		
@@ -620,11 +849,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<JobItemContour>);
+				return this._JobItemContours;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._JobItemContours.Assign(value);
 			}
 		}
 		
@@ -634,11 +864,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<ScanSlab>);
+				return this._ScanSlabs;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._ScanSlabs.Assign(value);
 			}
 		}
 		
@@ -648,11 +879,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(EntitySet<WishListSlab>);
+				return this._WishListSlabs;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				this._WishListSlabs.Assign(value);
 			}
 		}
 		
@@ -667,11 +899,33 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(Slab);
+				return this._Slab1.Entity;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				Slab previousValue = this._Slab1.Entity;
+				if (((previousValue != value) 
+							|| (this._Slab1.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Slab1.Entity = null;
+						previousValue.Slabs.Remove(this);
+					}
+					this._Slab1.Entity = value;
+					if ((value != null))
+					{
+						value.Slabs.Add(this);
+						this._ParentSlabUID = value.SlabID;
+					}
+					else
+					{
+						this._ParentSlabUID = default(System.Nullable<System.Guid>);
+					}
+					this.SendPropertyChanged("Slab1");
+				}
 			}
 		}
 		
@@ -685,11 +939,33 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(Calibration);
+				return this._Calibration.Entity;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				Calibration previousValue = this._Calibration.Entity;
+				if (((previousValue != value) 
+							|| (this._Calibration.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Calibration.Entity = null;
+						previousValue.Slabs.Remove(this);
+					}
+					this._Calibration.Entity = value;
+					if ((value != null))
+					{
+						value.Slabs.Add(this);
+						this._CalibrationUID = value.CalibrationID;
+					}
+					else
+					{
+						this._CalibrationUID = default(System.Nullable<System.Guid>);
+					}
+					this.SendPropertyChanged("Calibration");
+				}
 			}
 		}
 		
@@ -698,10 +974,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangingHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangingHandler -= value;
 			}
 		}
 		
@@ -710,10 +988,12 @@ namespace ServiceContracts {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			add
 			{
+				this.propertyChangedHandler += value;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			remove
 			{
+				this.propertyChangedHandler -= value;
 			}
 		}
 		
@@ -724,6 +1004,10 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SendPropertyChanging()
 		{
+			if ((this.propertyChangingHandler != null))
+			{
+				this.propertyChangingHandler(this, emptyChangingEventArgs);
+			}
 		}
 		
 		/// <summary>
@@ -732,6 +1016,10 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
+			if ((this.propertyChangedHandler != null))
+			{
+				this.propertyChangedHandler(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 		
 		/// <summary>
@@ -841,6 +1129,14 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Slab()
 		{
+			this._Slabs = new EntitySet<Slab>(new Action<Slab>(this.attach_Slabs), new Action<Slab>(this.detach_Slabs));
+			this._JobSlabs = new EntitySet<JobSlab>(new Action<JobSlab>(this.attach_JobSlabs), new Action<JobSlab>(this.detach_JobSlabs));
+			this._Slab1s = new EntitySet<AuditSlab>(new Action<AuditSlab>(this.attach_AuditSlabs), new Action<AuditSlab>(this.detach_AuditSlabs));
+			this._JobItemContours = new EntitySet<JobItemContour>(new Action<JobItemContour>(this.attach_JobItemContours), new Action<JobItemContour>(this.detach_JobItemContours));
+			this._ScanSlabs = new EntitySet<ScanSlab>(new Action<ScanSlab>(this.attach_ScanSlabs), new Action<ScanSlab>(this.detach_ScanSlabs));
+			this._WishListSlabs = new EntitySet<WishListSlab>(new Action<WishListSlab>(this.attach_WishListSlabs), new Action<WishListSlab>(this.detach_WishListSlabs));
+			this._Slab1 = default(EntityRef<Slab>);
+			this._Calibration = default(EntityRef<Calibration>);
 		}
 		
 		/// <summary>
@@ -850,6 +1146,8 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_Slabs(Slab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab1 = this;
 		}
 		
 		/// <summary>
@@ -859,6 +1157,8 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_Slabs(Slab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab1 = null;
 		}
 		
 		/// <summary>
@@ -868,51 +1168,71 @@ namespace ServiceContracts {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_JobSlabs(JobSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = this;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_JobSlabs(JobSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = null;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_AuditSlabs(AuditSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = this;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_AuditSlabs(AuditSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = null;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_JobItemContours(JobItemContour o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = this;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_JobItemContours(JobItemContour o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = null;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_ScanSlabs(ScanSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = this;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_ScanSlabs(ScanSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = null;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void attach_WishListSlabs(WishListSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = this;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void detach_WishListSlabs(WishListSlab o)
 		{
+			this.SendPropertyChanging();
+			o.Slab = null;
 		}
 	}
 }

@@ -716,8 +716,8 @@ namespace ServiceContracts
         }
 
         /// <summary>
-        /// This field is static, so all contexts share one FileHelper, and nothing shown here
-        /// assigns it.
+        /// This field is static, so all contexts share one FileHelper; each new context replaces
+        /// it with one for its own connection.
         /// </summary>
         private static FileHelper mFileHelper;
 
@@ -759,7 +759,7 @@ namespace ServiceContracts
 		
 		public string GetGCodeDirectory()
 		{
-			return null;
+			return FileHelper.GetGCodeDirectory();
 		}
 		
 		public string GetJobsDirectory()
@@ -1254,9 +1254,35 @@ namespace ServiceContracts
             return (string)Slabtribute.FENDETOObjects.FENDETODatabase.CompatibleGetExtendedProperty(Connection.ConnectionString,  property, table);
         }
 
+        /// <summary>
+        /// Writes the extended property of the table, the counterpart of GetTableProperty; a null
+        /// value removes it. Returns false when the database refuses.
+        /// </summary>
         public bool SetTableProperty(string table, string property, string value)
         {
-            return true;
+            try
+            {
+                using (SqlConnection connection = new SqlConnection(ConnectionString))
+                using (SqlCommand command = new SqlCommand(
+                    "IF EXISTS (SELECT 1 FROM fn_listextendedproperty(@property, 'SCHEMA', 'dbo', 'TABLE', @table, NULL, NULL)) " +
+                    "EXEC sp_dropextendedproperty @name = @property, @level0type = 'SCHEMA', @level0name = 'dbo', @level1type = 'TABLE', @level1name = @table; " +
+                    "IF @value IS NOT NULL " +
+                    "EXEC sp_addextendedproperty @name = @property, @value = @value, @level0type = 'SCHEMA', @level0name = 'dbo', @level1type = 'TABLE', @level1name = @table;",
+                    connection))
+                {
+                    command.Parameters.Add("@table", SqlDbType.NVarChar, 128).Value = table;
+                    command.Parameters.Add("@property", SqlDbType.NVarChar, 128).Value = property;
+                    command.Parameters.Add("@value", SqlDbType.NVarChar, -1).Value = (object)value ?? DBNull.Value;
+                    connection.Open();
+                    command.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (SqlException ex)
+            {
+                Trace.WriteLine(ex.Message);
+                return false;
+            }
         }
 
         private Dictionary<string, object> mLastSlabtributes = null;

@@ -97,6 +97,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._SlabID != value))
+				{
+					this._SlabID = value;
+				}
 			}
 		}
 		
@@ -109,6 +113,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableC != value))
+				{
+					this._UsableC = value;
+				}
 			}
 		}
 		
@@ -121,6 +129,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableD != value))
+				{
+					this._UsableD = value;
+				}
 			}
 		}
 		
@@ -133,6 +145,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableRotation != value))
+				{
+					this._UsableRotation = value;
+				}
 			}
 		}
 		
@@ -145,6 +161,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableArea != value))
+				{
+					this._UsableArea = value;
+				}
 			}
 		}
 		
@@ -157,6 +177,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._SourceID != value))
+				{
+					this._SourceID = value;
+				}
 			}
 		}
 		
@@ -169,6 +193,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._InJob != value))
+				{
+					this._InJob = value;
+				}
 			}
 		}
 		
@@ -181,6 +209,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._LocationMarks != value))
+				{
+					this._LocationMarks = value;
+				}
 			}
 		}
 		
@@ -193,6 +225,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._HoldUntil != value))
+				{
+					this._HoldUntil = value;
+				}
 			}
 		}
 		
@@ -205,6 +241,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Consignment != value))
+				{
+					this._Consignment = value;
+				}
 			}
 		}
 		
@@ -217,6 +257,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableX != value))
+				{
+					this._UsableX = value;
+				}
 			}
 		}
 		
@@ -229,6 +273,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableY != value))
+				{
+					this._UsableY = value;
+				}
 			}
 		}
 		
@@ -241,6 +289,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableA != value))
+				{
+					this._UsableA = value;
+				}
 			}
 		}
 		
@@ -253,6 +305,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._UsableB != value))
+				{
+					this._UsableB = value;
+				}
 			}
 		}
 		
@@ -265,6 +321,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Brand != value))
+				{
+					this._Brand = value;
+				}
 			}
 		}
 		
@@ -277,6 +337,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._AuthenticDigitalSlab != value))
+				{
+					this._AuthenticDigitalSlab = value;
+				}
 			}
 		}
 		
@@ -289,6 +353,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Version != value))
+				{
+					this._Version = value;
+				}
 			}
 		}
 		
@@ -301,6 +369,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._CreationDate != value))
+				{
+					this._CreationDate = value;
+				}
 			}
 		}
 		
@@ -313,6 +385,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Status != value))
+				{
+					this._Status = value;
+				}
 			}
 		}
 		
@@ -325,6 +401,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Material != value))
+				{
+					this._Material = value;
+				}
 			}
 		}
 		
@@ -337,6 +417,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._ThicknessNominal != value))
+				{
+					this._ThicknessNominal = value;
+				}
 			}
 		}
 		
@@ -349,6 +433,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._ThicknessActual != value))
+				{
+					this._ThicknessActual = value;
+				}
 			}
 		}
 		
@@ -361,6 +449,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._CalibrationUID != value))
+				{
+					this._CalibrationUID = value;
+				}
 			}
 		}
 		
@@ -373,6 +465,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._PixelScale != value))
+				{
+					this._PixelScale = value;
+				}
 			}
 		}
 		
@@ -385,6 +481,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._PartialResolutionPixelScale != value))
+				{
+					this._PartialResolutionPixelScale = value;
+				}
 			}
 		}
 		
@@ -397,6 +497,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._WidthActual != value))
+				{
+					this._WidthActual = value;
+				}
 			}
 		}
 		
@@ -409,6 +513,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._LengthNominal != value))
+				{
+					this._LengthNominal = value;
+				}
 			}
 		}
 		
@@ -421,6 +529,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._WidthNominal != value))
+				{
+					this._WidthNominal = value;
+				}
 			}
 		}
 		
@@ -433,6 +545,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Lot != value))
+				{
+					this._Lot = value;
+				}
 			}
 		}
 		
@@ -445,6 +561,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Name != value))
+				{
+					this._Name = value;
+				}
 			}
 		}
 		
@@ -457,6 +577,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Origin != value))
+				{
+					this._Origin = value;
+				}
 			}
 		}
 		
@@ -469,6 +593,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._ParentSlabUID != value))
+				{
+					this._ParentSlabUID = value;
+				}
 			}
 		}
 		
@@ -481,6 +609,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Template1 != value))
+				{
+					this._Template1 = value;
+				}
 			}
 		}
 		
@@ -493,6 +625,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Area != value))
+				{
+					this._Area = value;
+				}
 			}
 		}
 		
@@ -505,6 +641,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Type != value))
+				{
+					this._Type = value;
+				}
 			}
 		}
 		
@@ -517,6 +657,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._InventoryID != value))
+				{
+					this._InventoryID = value;
+				}
 			}
 		}
 		
@@ -529,6 +673,10 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._LengthActual != value))
+				{
+					this._LengthActual = value;
+				}
 			}
 		}
 	}

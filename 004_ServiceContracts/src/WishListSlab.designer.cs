@@ -39,6 +39,12 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._Uid != value))
+				{
+					this.SendPropertyChanging();
+					this._Uid = value;
+					this.SendPropertyChanged("Uid");
+				}
 			}
 		}
 		
@@ -51,6 +57,12 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._WishListUID != value))
+				{
+					this.SendPropertyChanging();
+					this._WishListUID = value;
+					this.SendPropertyChanged("WishListUID");
+				}
 			}
 		}
 		
@@ -63,6 +75,16 @@ namespace ServiceContracts
 			}
 			set
 			{
+				if ((this._SlabUID != value))
+				{
+					if (this._Slab.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._SlabUID = value;
+					this.SendPropertyChanged("SlabUID");
+				}
 			}
 		}
 		
@@ -75,15 +97,45 @@ namespace ServiceContracts
 			}
 			set
 			{
+				Slab previousValue = this._Slab.Entity;
+				if (((previousValue != value) 
+							|| (this._Slab.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Slab.Entity = null;
+						previousValue.WishListSlabs.Remove(this);
+					}
+					this._Slab.Entity = value;
+					if ((value != null))
+					{
+						value.WishListSlabs.Add(this);
+						this._SlabUID = value.SlabID;
+					}
+					else
+					{
+						this._SlabUID = default(System.Guid);
+					}
+					this.SendPropertyChanged("Slab");
+				}
 			}
 		}
 		
 		protected virtual void SendPropertyChanging()
 		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
 		}
 		   
 		protected virtual void SendPropertyChanged(String propertyName)
 		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
 		}
 	}
 }

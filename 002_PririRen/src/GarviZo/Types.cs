@@ -82,7 +82,7 @@ namespace GarviZo
 
 namespace GarviZo.Unit
 {
-	public struct Millimeter
+	public class Millimeter
 	{
 		public double Value;
 		public Millimeter(double value) { Value = value; }
