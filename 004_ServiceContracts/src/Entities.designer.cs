@@ -1160,6 +1160,15 @@ namespace ServiceContracts
 		/// </summary>
 		public bool NotIncludeDefaultState { get; set; }
 		
+		/// <summary>
+		/// Run by LINQ to SQL for each state it reads: the latest one read of each name is the
+		/// cached state.
+		/// </summary>
+		private void OnLoaded()
+		{
+			Utilities.SlabtributeStates[this._Name] = this;
+		}
+		
 		public event PropertyChangingEventHandler PropertyChanging;
 		
 		public event PropertyChangedEventHandler PropertyChanged;

@@ -33,12 +33,24 @@ namespace ServiceContracts
 
 		/// <summary>
 		/// Reloads the pending entities from the database, so that after a rollback they match
-		/// the stored rows again.
+		/// the stored rows again (rows deleted meanwhile are skipped); the finished transaction
+		/// is let go first.
 		/// </summary>
 		public void RefreshAll()
 		{
+			Transaction = null;
 			ChangeSet changes = GetChangeSet();
-			Refresh(RefreshMode.OverwriteCurrentValues, changes.Updates.Concat(changes.Deletes));
+			foreach (object entity in changes.Updates.Concat(changes.Deletes))
+			{
+				try
+				{
+					Refresh(RefreshMode.OverwriteCurrentValues, entity);
+				}
+				catch (Exception)
+				{
+					// The row is gone from the database; there is nothing to reload.
+				}
+			}
 		}
 
 		/// <summary>

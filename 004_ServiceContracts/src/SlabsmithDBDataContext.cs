@@ -878,9 +878,9 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null && !string.IsNullOrEmpty(tableProperty.ToString()))
                     {
-                        // The unbox to int fails when the stored value is not a boxed int, and the
-                        // catch then gives the default.
-                        return Convert.ToBoolean((int)tableProperty);
+                        // The setter stores "True" or "False"; anything unreadable lands in the
+                        // catch and gives the default.
+                        return Convert.ToBoolean(tableProperty.ToString());
                     }
                     else
                     {
@@ -904,7 +904,7 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null && !string.IsNullOrEmpty(tableProperty.ToString()))
                     {
-                        return Convert.ToBoolean((int)tableProperty);
+                        return Convert.ToBoolean(tableProperty.ToString());
                     }
                     else
                     {
@@ -952,7 +952,7 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null && !string.IsNullOrEmpty(tableProperty.ToString()))
                     {
-                        return Convert.ToBoolean((int)tableProperty);
+                        return Convert.ToBoolean(tableProperty.ToString());
                     }
                     else
                     {
@@ -977,7 +977,7 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null && !string.IsNullOrEmpty(tableProperty.ToString()))
                     {
-                        return Convert.ToBoolean((int)tableProperty);
+                        return Convert.ToBoolean(tableProperty.ToString());
                     }
                     else
                     {
@@ -1001,7 +1001,7 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null && !string.IsNullOrEmpty(tableProperty.ToString()))
                     {
-                        return Convert.ToBoolean((int)tableProperty);
+                        return Convert.ToBoolean(tableProperty.ToString());
                     }
                     else
                     {
@@ -1025,9 +1025,9 @@ namespace ServiceContracts
                 {
                     if (tableProperty != null)
                     {
-                        // Unboxing needs a boxed double; any other stored type lands in the catch
-                        // and returns null.
-                        return new GarviZo.Unit.Millimeter((double)tableProperty);
+                        // The setter stores the number as text; text that is no number lands in
+                        // the catch and returns null.
+                        return new GarviZo.Unit.Millimeter(Convert.ToDouble(tableProperty.ToString()));
                     }
                     else
                     {
@@ -1053,7 +1053,7 @@ namespace ServiceContracts
                 object tableProperty = GetTableProperty("Slabs", "IncrementInventoryIDDisabled");
                 if (tableProperty != null)
                 {
-                    return Convert.ToBoolean((int)tableProperty);
+                    return Convert.ToBoolean(tableProperty.ToString());
                 }
                 else
                 {
@@ -1070,7 +1070,7 @@ namespace ServiceContracts
                 object tableProperty = GetTableProperty("Jobs", "IncrementJobIDDisabled");
                 if (tableProperty != null)
                 {
-                    return Convert.ToBoolean((int)tableProperty);
+                    return Convert.ToBoolean(tableProperty.ToString());
                 }
                 else
                 {
@@ -1203,7 +1203,7 @@ namespace ServiceContracts
                 object tableProperty = GetTableProperty("DatabaseInformation", "UpdateTimeStampEnabled");
                 if (tableProperty != null)
                 {
-                    return Convert.ToBoolean((int)tableProperty);
+                    return Convert.ToBoolean(tableProperty.ToString());
                 }
                 else
                 {
@@ -1249,8 +1249,8 @@ namespace ServiceContracts
 
         public string GetTableProperty(string table, string property)
         {
-            // The cast to string throws when the property is stored as a non-string type, so
-            // callers that unbox an int or a double get a cast failure here first.
+            // Properties are stored as text (SetTableProperty); the cast to string throws for one
+            // stored under another type.
             return (string)Slabtribute.FENDETOObjects.FENDETODatabase.CompatibleGetExtendedProperty(Connection.ConnectionString,  property, table);
         }
 
@@ -1263,18 +1263,22 @@ namespace ServiceContracts
             try
             {
                 using (SqlConnection connection = new SqlConnection(ConnectionString))
-                using (SqlCommand command = new SqlCommand(
-                    "IF EXISTS (SELECT 1 FROM fn_listextendedproperty(@property, 'SCHEMA', 'dbo', 'TABLE', @table, NULL, NULL)) " +
-                    "EXEC sp_dropextendedproperty @name = @property, @level0type = 'SCHEMA', @level0name = 'dbo', @level1type = 'TABLE', @level1name = @table; " +
-                    "IF @value IS NOT NULL " +
-                    "EXEC sp_addextendedproperty @name = @property, @value = @value, @level0type = 'SCHEMA', @level0name = 'dbo', @level1type = 'TABLE', @level1name = @table;",
-                    connection))
                 {
-                    command.Parameters.Add("@table", SqlDbType.NVarChar, 128).Value = table;
-                    command.Parameters.Add("@property", SqlDbType.NVarChar, 128).Value = property;
-                    command.Parameters.Add("@value", SqlDbType.NVarChar, -1).Value = (object)value ?? DBNull.Value;
                     connection.Open();
-                    command.ExecuteNonQuery();
+                    SqlCommand exists = new SqlCommand("SELECT COUNT(*) FROM fn_listextendedproperty(@name, 'SCHEMA', 'dbo', 'TABLE', @table, NULL, NULL)", connection);
+                    exists.Parameters.AddWithValue("@name", property);
+                    exists.Parameters.AddWithValue("@table", table);
+                    bool present = (int)exists.ExecuteScalar() > 0;
+                    if (value == null && !present) return true;
+                    SqlCommand write = new SqlCommand(value == null ? "sp_dropextendedproperty" : present ? "sp_updateextendedproperty" : "sp_addextendedproperty", connection);
+                    write.CommandType = CommandType.StoredProcedure;
+                    write.Parameters.AddWithValue("@name", property);
+                    if (value != null) write.Parameters.AddWithValue("@value", value);
+                    write.Parameters.AddWithValue("@level0type", "SCHEMA");
+                    write.Parameters.AddWithValue("@level0name", "dbo");
+                    write.Parameters.AddWithValue("@level1type", "TABLE");
+                    write.Parameters.AddWithValue("@level1name", table);
+                    write.ExecuteNonQuery();
                 }
                 return true;
             }
@@ -1688,9 +1692,10 @@ EXEC Utilities.BuildViews;");
             SlabsmithDBDataContext db = new SlabsmithDBDataContext(connectionString);
             Debug.WriteLine("Check if data owner");
             // apply direct queries without relying upon client-side-generated queries
-            IEnumerable<bool> booleanResult =
-                db.ExecuteQuery<bool>("SELECT IS_MEMBER('db_owner')");
-            return booleanResult.First();
+            // IS_MEMBER answers an int (1 for a member), which LINQ to SQL cannot read as a bool.
+            IEnumerable<int> booleanResult =
+                db.ExecuteQuery<int>("SELECT IS_MEMBER('db_owner')");
+            return booleanResult.First() == 1;
         }
 
         /// <summary>
