@@ -118,9 +118,9 @@ namespace UpdateUtilization
 
 		private void UpdateCount()
 		{
-			// Skipped during a run because FindLayouts clears jobItemIDs, which Process is
-			// iterating.
-			if (databaseUtils == null || processing)
+			// Skipped before the connection is registered, and during a run because FindLayouts
+			// clears jobItemIDs, which Process is iterating.
+			if (connectionName == null || processing)
 				return;
 
 			FindLayouts(true);
@@ -265,8 +265,9 @@ namespace UpdateUtilization
 					Errors += e.ToString();
 				}
 
-				// Zero-based: with 10 items the last value set is 9, then it is reset to 0.
-				Progress = i;
+				// Items done so far: with 10 items the bar reaches 10 (Maximum = Count), then it is
+				// reset to 0.
+				Progress = i + 1;
 			}
 
 			Progress = 0;

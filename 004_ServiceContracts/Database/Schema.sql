@@ -66,6 +66,15 @@ CREATE TABLE [dbo].[JobSlabContours] (
     PRIMARY KEY ([JobSlabContourID])
 )
 GO
+CREATE TABLE [dbo].[JobItemContours] (
+    [JobItemContourID] uniqueidentifier NOT NULL,
+    [JobItemUID] uniqueidentifier NOT NULL,
+    [SlabUID] uniqueidentifier,
+    [ContourType] nvarchar(32),
+    [Data] varbinary(max),
+    PRIMARY KEY ([JobItemContourID])
+)
+GO
 CREATE TABLE [dbo].[Slabs] (
     [SlabID] UniqueIdentifier NOT NULL,
     [ParentSlabUID] UniqueIdentifier,
