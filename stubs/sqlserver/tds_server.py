@@ -52,7 +52,11 @@ for name, kind, parse in [('UNIQUEIDENTIFIER', 'guid', str), ('BIT', 'bit', lamb
 def db_text(v):
     """A parameter value as it is stored in SQLite."""
     if isinstance(v, uuid.UUID): return str(v)
-    if isinstance(v, datetime.datetime): return v.strftime('%Y-%m-%d %H:%M:%S.%f')[:23]
+    if isinstance(v, datetime.datetime):
+        # datetime keeps 1/300 s, as SQL Server's does, so a value read back compares equal.
+        ms = round(round((v.microsecond / 1e6) * 300) * 10 / 3)
+        v = v.replace(microsecond=0) + datetime.timedelta(milliseconds=ms)
+        return v.strftime('%Y-%m-%d %H:%M:%S.%f')[:23]
     if isinstance(v, datetime.date): return v.isoformat()
     if isinstance(v, decimal.Decimal): return float(v)
     if isinstance(v, bool): return int(v)
@@ -138,7 +142,7 @@ def rewrite(sql, session):
         sql = re.sub(r'\[?\b%s\]?\s*\.\s*(?=\[?\w+\]?\s*\.)' % re.escape(db), '', sql, flags=re.I)
     sql = re.sub(r'\[?\bdbo\]?\s*\.\s*(?=\[?\w)', '', sql, flags=re.I)
     sql = re.sub(r"\bN'", "'", sql)
-    sql = re.sub(r'\bGETDATE\s*\(\s*\)', "strftime('%Y-%m-%d %H:%M:%f','now','localtime')", sql, flags=re.I)
+    sql = re.sub(r'\bGETDATE\s*\(\s*\)', 'getdate()', sql, flags=re.I)
     sql = re.sub(r'\[?\bsys\]?\.\[?databases\]?', 'temp.__sys_databases', sql, flags=re.I)
     sql = re.sub(r'\[?\bINFORMATION_SCHEMA\]?\.\[?TABLES\]?', 'temp.__information_schema_tables', sql, flags=re.I)
     sql = replace_calls(sql, 'fn_listextendedproperty', lambda inner: ext_props(split_args(inner)))
@@ -175,13 +179,19 @@ class Session:
             raise SqlError('Cannot open database "%s" requested by the login. The login failed.' % database, 4060, 11)
         self.db = sqlite3.connect(os.path.join(self.folder, 'dbo.db'), detect_types=sqlite3.PARSE_DECLTYPES,
                                   isolation_level=None, check_same_thread=False, timeout=30)
+        self.db.execute('PRAGMA journal_mode=WAL')
         for f in sorted(os.listdir(self.folder)):
             if f.endswith('.db') and f != 'dbo.db':
-                self.db.execute('ATTACH DATABASE ? AS "%s"' % f[:-3], (os.path.join(self.folder, f),))
+                self.attach(f[:-3])
         self.db.create_function('newid', 0, lambda: str(uuid.uuid4()))
+        self.db.create_function('getdate', 0, lambda: db_text(datetime.datetime.now()))
         self.db.create_function('__bit', 1, lambda v: None if v is None else BIT_MARK + (b'\x01' if v else b'\x00'))
         self.db.create_function('IS_MEMBER', 1, lambda role: 1 if (role or '').lower() == 'db_owner' else 0)
         self.db.execute('CREATE TABLE IF NOT EXISTS __extprops (level0type TEXT, level0name TEXT, level1type TEXT, level1name TEXT, name TEXT, value SQL_VARIANT)')
+
+    def attach(self, schema):
+        self.db.execute('ATTACH DATABASE ? AS "%s"' % schema, (os.path.join(self.folder, schema + '.db'),))
+        self.db.execute('PRAGMA "%s".journal_mode=WAL' % schema)
 
     def known_databases(self):
         return ['master'] + [d for d in os.listdir(DATA) if os.path.isdir(os.path.join(DATA, d))]
@@ -214,7 +224,7 @@ class Session:
         head = stmt.split(None, 1)[0].upper() if stmt.split() else ''
         if head == 'CREATE' and re.match(r'CREATE\s+SCHEMA', stmt, re.I):
             name = re.match(r'CREATE\s+SCHEMA\s+\[?(\w+)\]?', stmt, re.I).group(1)
-            self.db.execute('ATTACH DATABASE ? AS "%s"' % name, (os.path.join(self.folder, name + '.db'),))
+            self.attach(name)
             return [('done', 0)]
         if head == 'CREATE' and re.match(r'CREATE\s+(PROC|PROCEDURE)\b', stmt, re.I):
             m = re.match(r'CREATE\s+PROC(?:EDURE)?\s+([\[\]\w\.]+)(.*?)\bAS\b(.*)$', stmt, re.I | re.S)

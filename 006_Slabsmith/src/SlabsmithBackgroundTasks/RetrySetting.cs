@@ -20,8 +20,8 @@ namespace SlabsmithBackgroundTasks
         [XmlIgnore]
         public TimeSpan RetryInterval;
         /// <summary>
-        /// Serialized as an xs:duration element named RetryInterval and hidden from property grids;
-        /// as shown the getter returns null and the setter stores nothing.
+        /// Serialized as an xs:duration element named RetryInterval (e.g. PT30S) and hidden from
+        /// property grids; it reads and writes RetryInterval.
         /// </summary>
         [Browsable(false)]
         [XmlElement(DataType = "duration", ElementName = "RetryInterval")]
@@ -30,11 +30,12 @@ namespace SlabsmithBackgroundTasks
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return XmlConvert.ToString(RetryInterval);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                RetryInterval = XmlConvert.ToTimeSpan(value);
             }
         }
         /// <summary>

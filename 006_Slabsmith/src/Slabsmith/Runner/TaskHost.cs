@@ -2,6 +2,7 @@ using NWDSystem;
 using SlabLib;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Threading;
 using System.Security.AccessControl;
@@ -13,8 +14,29 @@ namespace Slabsmith.Runner
     static class TaskHost
     {
         private static List<BackgroundTaskWorker> workers = new List<BackgroundTaskWorker>();
+        /// <summary>
+        /// Reads the connection strings of the host's config file again, drops the workers that
+        /// are Complete and starts one for each connection that has none.
+        /// </summary>
         static void RefreshWorkers()
         {
+            // Opened anew each time, so edits made while the host runs are seen; the shipped file
+            // clears the entries inherited from machine.config.
+            var configured = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None)
+                .ConnectionStrings.ConnectionStrings.Cast<ConnectionStringSettings>().ToList();
+            foreach (BackgroundTaskWorker done in workers.Where(worker => worker.Complete).ToList())
+            {
+                done.Dispose();
+                workers.Remove(done);
+            }
+            foreach (ConnectionStringSettings settings in configured)
+            {
+                if (workers.Any(worker => worker.Connection == settings.ConnectionString))
+                    continue;
+                var started = new BackgroundTaskWorker(settings.ConnectionString, settings.Name);
+                workers.Add(started);
+                started.Start();
+            }
         }
         [STAThread()]
         static void Main(string[] args)
@@ -41,9 +63,9 @@ namespace Slabsmith.Runner
             var _ = PublicSettings.CurrentPickTolerance;
             Thread.CurrentThread.Priority = ThreadPriority.BelowNormal;
             RefreshWorkers();
-            // The predicate matches every worker, so both counts are always equal and the loop
-            // body never runs as written.
-            while (workers.Count(worker => true) != workers.Count)
+            // Runs until every worker is Complete (stopped, or unable to start); with no worker the
+            // host exits at once.
+            while (workers.Count(worker => worker.Complete) != workers.Count)
             {
                 // The one-second timeout bounds how long a pass waits for a signal before the
                 // condition is checked again.
@@ -55,6 +77,7 @@ namespace Slabsmith.Runner
                     RefreshWorkers();
                     workers.ForEach(worker =>
                     {
+                        worker.GetWakeSignal().Set();
                     });
                 }
             }
@@ -62,6 +85,8 @@ namespace Slabsmith.Runner
             // stays held until the end.
             workers.ForEach(worker =>
             {
+                worker.Shutdown();
+                worker.Dispose();
             });
             workers.Clear();
             wh.Close();
