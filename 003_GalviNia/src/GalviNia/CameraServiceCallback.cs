@@ -177,7 +177,7 @@ namespace GalviNia
             // refreshes the serial number.
             _service.PerformDeviceLiveKeepAlive().ContinueWith((x) =>
             {
-                if (!(x.IsCompleted && x.Result))
+                if (!(x.Status == TaskStatus.RanToCompletion && x.Result))
                 {
                     AlertConnectivityFail();
                 }

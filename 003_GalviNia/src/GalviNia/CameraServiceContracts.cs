@@ -8,7 +8,9 @@ namespace GalviNia
         Canon = 1,
         Webcam = 2,
         PiRaw = 3,
-        IPCam = 4
+        IPCam = 4,
+        Unknown = 5,
+        LormeniaRPi = 6
     }
 
 }

@@ -210,7 +210,7 @@ namespace GalviNia
             // Create new endpoint lookup...
             EndpointAddress es = new EndpointAddress(address);
             // Transport security requires an https address.
-            NetHttpsBinding wb = new NetHttpsBinding(NetHttpsSecurityMode.Transport);
+            NetHttpsBinding wb = new NetHttpsBinding(BasicHttpsSecurityMode.Transport);
             // Setup a quick ping...
             m_Service = new CameraServiceClient(m_InstanceContext, wb, es);
             m_Service.LoginToken = LoginToken;
@@ -324,6 +324,7 @@ namespace GalviNia
 
         void ProcessPhotoStream(Stream stream, string fileName)
         {
+            RaisePhotoAvailable(new Bitmap(stream), fileName);
         }
 
         /// <summary>
@@ -344,12 +345,30 @@ namespace GalviNia
 
         public bool AddNetworkCamera(NetworkCamera camera)
         {
-            return false;
+            if (m_Service == null)
+                return false;
+            try
+            {
+                return m_Service.AddNetworkCamera(camera.ToString());
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         public bool RemoveNetworkCamera(NetworkCamera camera)
         {
-            return false;
+            if (m_Service == null)
+                return false;
+            try
+            {
+                return m_Service.RemoveNetworkCamera(camera.ToString());
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         public bool TakePhoto()

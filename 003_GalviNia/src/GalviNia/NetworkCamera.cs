@@ -27,6 +27,16 @@ namespace GalviNia
         /// </summary>
         public string FriendlyName { get; } = null;
 
+        /// <summary>
+        /// Gets or sets the name the camera service lists the camera under.
+        /// </summary>
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Gets or sets the serial number of the camera, where the service reports one.
+        /// </summary>
+        public string SerialNumber { get; set; }
+
         private CameraTypes m_CameraType = CameraTypes.Unknown;
         /// <summary>
         /// Gets or sets the type of the camera.

@@ -164,7 +164,7 @@ namespace GalviNia
             m_TokenDiscoverySource = new CancellationTokenSource();
 
             // Search for all services in region...
-            FindCriteria findCriteria = new FindCriteria(typeof(ICameraServiceCallback));
+            FindCriteria findCriteria = new FindCriteria(typeof(AlteTia.ICameraService));
 
             findCriteria.MaxResults = 100;
             // 0.01 s gives a 10 ms search window. Results arrive only through FindCompleted.
