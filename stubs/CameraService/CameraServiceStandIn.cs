@@ -1,6 +1,6 @@
 // STAND-IN for the camera service program (FENDETOCameraService.exe) that GalviNia's
 // LocalCameraHost starts and its clients talk to. It hosts the contract AlteTia.ICameraService
-// over a duplex TCP binding at the address of its config (appSettings "Address") until it is
+// over duplex TCP at the address of its config (appSettings "Address") until it is
 // killed, keeps its state in memory and answers from it; there is no camera behind it: a photo is
 // an image it draws.
 using System;
@@ -11,6 +11,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using AlteTia;
 
@@ -38,13 +39,15 @@ class CameraServiceStandIn : ICameraService
 	static void Main()
 	{
 		string address = ConfigurationManager.AppSettings["Address"];
+		// Text messages over TCP, as the clients' config has it.
+		var binding = new CustomBinding(new TextMessageEncodingBindingElement(), new TcpTransportBindingElement());
 		using (ServiceHost host = new ServiceHost(new CameraServiceStandIn()))
 		{
-			host.AddServiceEndpoint(typeof(ICameraService), new NetTcpBinding(SecurityMode.None), address);
+			host.AddServiceEndpoint(typeof(ICameraService), binding, address);
 			host.Open();
 			// Mono opens the service's instance on the first request and races when two clients
 			// come at once: one request of its own opens it before anyone else can.
-			var self = new DuplexChannelFactory<ICameraService>(new InstanceContext(new NoCallbacks()), new NetTcpBinding(SecurityMode.None), address).CreateChannel();
+			var self = new DuplexChannelFactory<ICameraService>(new InstanceContext(new NoCallbacks()), binding, address).CreateChannel();
 			self.PingService();
 			((ICommunicationObject)self).Abort();
 			Console.WriteLine("listening on " + address);

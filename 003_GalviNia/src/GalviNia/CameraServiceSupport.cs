@@ -54,8 +54,19 @@ namespace GalviNia
 
         public bool CameraServiceDetected { get; private set; }
 
-        /// <summary>Pings the service once; CameraServiceDetected tells whether it answered.</summary>
+        private readonly object refreshing = new object();
+
+        /// <summary>
+        /// Pings the service once; CameraServiceDetected tells whether it answered. Callers on
+        /// several threads take turns.
+        /// </summary>
         public void Refresh()
+        {
+            lock (refreshing)
+                Ping();
+        }
+
+        private void Ping()
         {
             var client = new CameraServiceClient(new InstanceContext(new CameraServiceCallback(null)), CameraGlobal.NWCameraUIDEx);
             try
