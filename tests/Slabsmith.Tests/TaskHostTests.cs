@@ -11,6 +11,14 @@ using Xunit;
 
 namespace Slabsmith.Tests
 {
+	/// <summary>A custom task that records the task it was given.</summary>
+	public class RecordingTask : SlabsmithAPI.ICustomTask
+	{
+		public static SlabsmithAPI.TaskInfo Ran;
+		public SlabsmithAPI.TaskInfo Task { get; set; }
+		public bool Execute() { Ran = Task; return true; }
+	}
+
 	/// <summary>The task host runs queued tasks against the SQL Server stand-in.</summary>
 	public class TaskHostTests : IClassFixture<SqlServerFixture>
 	{
@@ -130,13 +138,17 @@ namespace Slabsmith.Tests
 			new Thread(() => typeof(SlabsmithBackgroundTasks.RetrySetting).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] })) { IsBackground = true }.Start();
 			Assert.NotNull(WaitFor(first, t => t.Completed != null, TimeSpan.FromSeconds(30)).Completed);
 
-			// The worker now waits its poll interval (a minute); the event cuts that short.
-			Guid second = Queue("UpdateMetrics", NewLayout());
+			// The worker now waits its poll interval (a minute); the event cuts that short. The task
+			// woken for is a custom one: its Action names a type of this assembly.
+			Guid objectID = Guid.NewGuid();
+			Guid second = Queue(typeof(RecordingTask).FullName, objectID);
 			Thread.Sleep(1000);
 			Stopwatch clock = Stopwatch.StartNew();
 			EventWaitHandle.OpenExisting("InitHelper.548").Set();
 			Assert.NotNull(WaitFor(second, t => t.Completed != null, TimeSpan.FromSeconds(15)).Completed);
 			Assert.True(clock.Elapsed < TimeSpan.FromSeconds(15));
+			Assert.Equal(objectID, RecordingTask.Ran.ObjectID);
+			Assert.Equal(second, RecordingTask.Ran.BackgroundTaskID);
 		}
 	}
 }
