@@ -365,7 +365,7 @@ def plp(data):
 
 INTS = {'tinyint': 1, 'smallint': 2, 'int': 4, 'bigint': 8}
 
-def type_info(kind, values):
+def type_info(kind):
     if kind in INTS: return b'\x26' + bytes([INTS[kind]])
     if kind == 'bit': return b'\x68\x01'
     if kind == 'float': return b'\x6d\x08'
@@ -422,7 +422,7 @@ def result_set(columns, rows):
     kinds = [column_kind([r[i] for r in rows]) for i in range(len(columns))]
     out = bytearray(b'\x81' + struct.pack('<H', len(columns)))
     for name, kind in zip(columns, kinds):
-        out += struct.pack('<IH', 0, 0x0009) + type_info(kind, None) + bvarchar(name)
+        out += struct.pack('<IH', 0, 0x0009) + type_info(kind) + bvarchar(name)
     for r in rows:
         out += b'\xd1'
         for kind, v in zip(kinds, r):
@@ -589,22 +589,23 @@ class Handler(socketserver.BaseRequestHandler):
         sql = data[self.skip_headers(data):].decode('utf-16-le')
         return self.respond(lambda: self.session.run_batch(sql), 0xFD)
 
-    def respond(self, work, final_token, tail=b''):
-        out = b''
+    def respond(self, work, final_token):
+        """The tokens of a batch (final DONE) or of an RPC's statements (DONEINPROC each)."""
         try:
             results = work()
         except SqlError as e:
-            return error_token(e) + tail + done(final_token, 0x02, 0)
+            return error_token(e) + done(final_token, 0x02, 0)
         except sqlite3.Error as e:
-            return error_token(SqlError(str(e))) + tail + done(final_token, 0x02, 0)
+            return error_token(SqlError(str(e))) + done(final_token, 0x02, 0)
+        token = 0xFD if final_token == 0xFD else 0xFF
+        out = b''
         for i, res in enumerate(results):
-            more = 0x01 if i < len(results) - 1 or tail else 0
+            more = 0x01 if i < len(results) - 1 else 0
             if res[0] == 'rows':
-                out += result_set(res[1], res[2]) + done(0xFD if final_token == 0xFD else 0xFF, 0x10 | more, res[3])
+                out += result_set(res[1], res[2]) + done(token, 0x10 | more, res[3])
             else:
-                out += done(0xFD if final_token == 0xFD else 0xFF, 0x10 | more, res[1], res[2] if len(res) > 2 else 0xC1)
-        if not results: out += done(final_token, 0, 0) if not tail else b''
-        return out + tail + (done(final_token, 0, 0) if tail else b'')
+                out += done(token, 0x10 | more, res[1], res[2] if len(res) > 2 else 0xC1)
+        return out if out or final_token != 0xFD else done(0xFD, 0, 0)
 
     def rpc(self, data):
         r = Reader(data, self.skip_headers(data))
@@ -629,14 +630,14 @@ class Handler(socketserver.BaseRequestHandler):
                 self.out_values = {}
                 return self.session.call(name, [(k.lstrip('@').lower() or None, v) for k, v in params])
         self.out_values = {}
-        body = self.respond(work, 0xFE, b'')
+        body = self.respond(work, 0xFE)
+        if body.endswith(done(0xFE, 0x02, 0)): body = body[:-13]      # the DONEPROC below ends it
         tail = b'\x79' + struct.pack('<i', 0)
         for pname in outputs:
             v = self.out_values.get(pname, self.out_values.get(pname.lstrip('@').lower(), 0))
             kind = column_kind([v])
-            tail += b'\xac' + struct.pack('<H', 0) + bvarchar(pname) + b'\x01' + struct.pack('<IH', 0, 0x0009) + type_info(kind, None) + value_bytes(kind, v)
-        if body.endswith(done(0xFE, 0, 0)): body = body[:-13]
-        return body + tail + done(0xFE, 0, 0)
+            tail += b'\xac' + struct.pack('<H', 0) + bvarchar(pname) + b'\x01' + struct.pack('<IH', 0, 0x0009) + type_info(kind) + value_bytes(kind, v)
+        return body + tail + done(0xFE, 0x02 if body.startswith(b'\xaa') else 0, 0)
 
     def transaction(self, data):
         r = Reader(data, self.skip_headers(data))
