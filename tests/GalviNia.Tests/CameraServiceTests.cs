@@ -25,7 +25,8 @@ namespace GalviNia.Tests
 		public static bool WaitForService(bool present)
 		{
 			CameraServiceMessageProxy proxy = (CameraServiceMessageProxy)CameraServiceMessageProxy.Proxy;
-			for (int i = 0; i < 40; i++)
+			Stopwatch clock = Stopwatch.StartNew();
+			while (clock.Elapsed < TimeSpan.FromSeconds(30))
 			{
 				proxy.Refresh();
 				if (proxy.CameraServiceDetected == present) return true;
@@ -67,8 +68,12 @@ namespace GalviNia.Tests
 			Process service = (Process)typeof(LocalCameraHost).GetField("_service", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 			service.Kill();
 			service.WaitForExit();
+			// The exit handler restarts the service by itself; CheckProcessStatus, called once that
+			// has run (the two are not synchronised), finds it running again.
+			Thread.Sleep(2000);
 			LocalCameraHost.CheckProcessStatus();
 			Assert.True(CameraHostFixture.WaitForService(true));
+			Assert.False(((Process)typeof(LocalCameraHost).GetField("_service", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).HasExited);
 
 			LocalCameraHost.ShutdownCameraHost();
 			Assert.True(CameraHostFixture.WaitForService(false));
