@@ -679,7 +679,7 @@ namespace PririRen
 			// The circle's extremes along each axis, where the sweep reaches them.
 			foreach (BasicVector axis in new[] { new BasicVector(1, 0, 0), new BasicVector(0, 1, 0), new BasicVector(0, 0, 1) })
 			{
-				BasicVector inPlane = axis - normal * (axis.Dot(normal) / normal.LengthSq);
+				BasicVector inPlane = InPlane(axis);
 				if (inPlane.Length.EQZero()) { continue; }
 				foreach (double side in new[] { 1.0, -1.0 })
 				{
@@ -706,7 +706,7 @@ namespace PririRen
 			// -1 for a point off the circle, or past the end when clamped; otherwise the share of the
 			// sweep from the start to the point's angle.
 			BasicVector v = p - center;
-			BasicVector inPlane = v - normal * (v.Dot(normal) / normal.LengthSq);
+			BasicVector inPlane = InPlane(v);
 			BasicPoint onCircle = center + inPlane.GetNormalize() * Radius;
 			if (inPlane.Length.EQZero() || !Config.EqualsBPoints(ref p, ref onCircle)) { return new TParameter(-1.0); }
 			double angle = GetAngle(p) - StartAngle();
@@ -944,7 +944,7 @@ namespace PririRen
 			// sweep reaches it; on a tie EndPoint.
 			BasicPoint best = EndPoint;
 			if (direction.Dot(StartVector) > direction.Dot(best.ToBasicVector)) { best = StartPoint; }
-			BasicVector inPlane = direction - normal * (direction.Dot(normal) / normal.LengthSq);
+			BasicVector inPlane = InPlane(direction);
 			if (!inPlane.Length.EQZero()) {
 				BasicPoint extreme = center + inPlane.GetNormalize() * Radius;
 				if ((IsCircle || PointInSweep(extreme)) && direction.Dot(extreme.ToBasicVector) > direction.Dot(best.ToBasicVector)) { best = extreme; }
@@ -965,6 +965,9 @@ namespace PririRen
 		private const		double				DefaultTolerance = 1.0;
 
 		private static bool IsValidPoint(BasicPoint p) { return !ReferenceEquals(p, null) && !p.isInvalid; }
+
+		//! The part of v that lies in the arc's plane
+		private BasicVector InPlane(BasicVector v) { return v - normal * (v.Dot(normal) / normal.LengthSq); }
 
 		//! The sweep in degrees, 360 for a full circle
 		private double FullSweep() { return IsCircle ? 360.0 : (double)Sweep(); }
