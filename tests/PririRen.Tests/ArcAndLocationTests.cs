@@ -72,11 +72,17 @@ namespace PririRen.Tests
 			BasicMatrix shift = new BasicMatrix(new double[,] { { 1, 0, 0, 5 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 } });
 			BasicArc moved = (BasicArc)quarter.BuildTransformed(shift);
 			Assert.Equal(new BasicArc(new BasicPoint(6, 0), new BasicPoint(5, 1), new BasicPoint(5, 0), Z), moved);
+			// A mirror keeps the arc's own sweep: it does not turn into the complement.
+			BasicArc arc = new BasicArc(new BasicPoint(6, 2), new BasicPoint(4, 6), new BasicPoint(-3, 5));
+			BasicArc mirrored = (BasicArc)arc.BuildTransformed(new BasicMatrix(new double[,] { { -1, 0, 0, 0 }, { 0, 1, 0, 0 }, { 0, 0, 1, 0 } }));
+			Assert.Equal(arc.Length, mirrored.Length, 9);
+			Assert.True(mirrored.PointInSweep(new BasicPoint(-4, 6)));
 
 			BasicArc reversed = (BasicArc)quarter.BuildReversed();
 			Assert.Equal(quarter.EndPoint, reversed.StartPoint);
 			Assert.Equal(90.0, reversed.Sweep().Value, 9);
 			Assert.NotEqual(quarter, reversed);
+			Assert.True(new BasicArc() == new BasicArc());
 
 			List<IBasicGeometry> pieces = quarter.Break(new List<TParameter> { new TParameter(0.5) });
 			Assert.Equal(2, pieces.Count);

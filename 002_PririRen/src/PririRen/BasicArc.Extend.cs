@@ -7,7 +7,9 @@ namespace PririRen
 	{
 		//! A full circle through startval about centerval: it starts and ends at startval
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public BasicArc(BasicPoint startval, BasicPoint centerval, BasicVector normalval)
+		public							BasicArc						(	BasicPoint			startval			,
+																			BasicPoint			centerval			,
+																			BasicVector			normalval			)
 		{
 			start = end = startval;
 			center = centerval;
@@ -16,7 +18,7 @@ namespace PririRen
 
 		//! The same start, centre and normal, ending at newEnd; the end fixes the sweep
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public BasicArc BuildExtendTo(BasicPoint newEnd)
+		public					BasicArc			BuildExtendTo			(	BasicPoint		newEnd		)
 		{
 			return new BasicArc(start, newEnd, center, normal);
 		}

@@ -666,8 +666,11 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public			IBasicGeometry				BuildTransformed				(			BasicMatrix			m				)
 		{
+			// The normal is the cross product of the images of the arc's in-plane axes, so the arc
+			// keeps its own turning also under a transform that reverses handedness (a mirror).
+			Point3d frame = new Point3d( center , normal );
 			BasicPoint c = m * center;
-			return new BasicArc(m * start, m * end, c, (m * (center + normal) - c).GetNormalize());
+			return new BasicArc(m * start, m * end, c, ((m * (center + frame.XAxis) - c) ^ (m * (center + frame.YAxis) - c)).GetNormalize());
 		}
 
 		//! Add the arc's bounds to a bounding box object
@@ -677,14 +680,14 @@ namespace PririRen
 			b.AddSafe(start);
 			b.AddSafe(end);
 			// The circle's extremes along each axis, where the sweep reaches them.
-			foreach (BasicVector axis in new[] { new BasicVector(1, 0, 0), new BasicVector(0, 1, 0), new BasicVector(0, 0, 1) })
+			foreach( BasicVector axis in new[] { new BasicVector(1, 0, 0), new BasicVector(0, 1, 0), new BasicVector(0, 0, 1) } )
 			{
 				BasicVector inPlane = InPlane(axis);
-				if (inPlane.Length.EQZero()) { continue; }
-				foreach (double side in new[] { 1.0, -1.0 })
+				if( inPlane.Length.EQZero() ) { continue; }
+				foreach( double side in new[] { 1.0, -1.0 } )
 				{
 					BasicPoint p = center + inPlane.GetNormalize() * (side * Radius);
-					if (IsCircle || PointInSweep(p)) { b.AddSafe(p); }
+					if( IsCircle || PointInSweep(p) ) { b.AddSafe(p); }
 				}
 			}
         }
@@ -708,11 +711,11 @@ namespace PririRen
 			BasicVector v = p - center;
 			BasicVector inPlane = InPlane(v);
 			BasicPoint onCircle = center + inPlane.GetNormalize() * Radius;
-			if (inPlane.Length.EQZero() || !Config.EqualsBPoints(ref p, ref onCircle)) { return new TParameter(-1.0); }
+			if( inPlane.Length.EQZero() || !Config.EqualsBPoints(ref p, ref onCircle) ) { return new TParameter(-1.0); }
 			double angle = GetAngle(p) - StartAngle();
-			if (angle < 0.0) { angle += 360.0; }
+			if( angle < 0.0 ) { angle += 360.0; }
 			double t = angle / FullSweep();
-			if (clamped && t > 1.0) { return new TParameter(-1.0); }
+			if( clamped && t > 1.0 ) { return new TParameter(-1.0); }
 			return new TParameter(t);
 		}
 
@@ -721,8 +724,8 @@ namespace PririRen
 		public			BasicPoint					ParametricPoint					(			TParameter				t			)
 		{
 			double u = t.Evaluate;
-			if (u == 0.0) { return start; }
-			if (u == 1.0) { return end; }
+			if( u == 0.0 ) { return start; }
+			if( u == 1.0 ) { return end; }
 			return PointAtAngle(center, Radius, normal, StartAngle() + FullSweep() * u);
 		}
 
@@ -766,18 +769,23 @@ namespace PririRen
 			// in [0,1] the point at that parameter stays fixed, else ptToChange picks the end that
 			// moves (EndPt the end, otherwise the start, as BasicLine does).
 			double radius = Radius;
-			if (radius == 0.0) { return new BasicArc(this); }
+			if( radius == 0.0 ) { return new BasicArc(this); }
 			double sweep = finalLength / radius * 180.0 / Math.PI;
 			double g = growFrom.Evaluate;
 			Degree from, to;
-			if (g >= 0.0 && g <= 1.0) {
+			if( g >= 0.0 && g <= 1.0 )
+			{
 				double anchor = StartAngle() + FullSweep() * g;
 				from = anchor - sweep * g;
 				to = anchor + sweep * (1.0 - g);
-			} else if (ptToChange == PtToMove.EndPt) {
+			}
+			else if( ptToChange == PtToMove.EndPt )
+			{
 				from = StartAngle();
 				to = from + sweep;
-			} else {
+			}
+			else
+			{
 				to = EndAngle();
 				from = to - sweep;
 			}
@@ -806,9 +814,10 @@ namespace PririRen
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override	bool						Equals							(	object				obj				)      
         {
-			if (obj is BasicArc) {
+			if( obj is BasicArc )
+			{
 				BasicArc other = (BasicArc)obj;
-				return start == other.start && end == other.end && center == other.center && normal.x == other.normal.x && normal.y == other.normal.y && normal.z == other.normal.z;
+				return start == other.start && end == other.end && center == other.center && AsPoint(normal) == AsPoint(other.normal);
 			}
 			return false;
 		}
@@ -843,7 +852,7 @@ namespace PririRen
 			start.BinarySerializeOut(writer);
 			end.BinarySerializeOut(writer);
 			center.BinarySerializeOut(writer);
-			new BasicPoint(normal.x, normal.y, normal.z).BinarySerializeOut(writer);
+			AsPoint(normal).BinarySerializeOut(writer);
         }
 
         #region ITest overrides
@@ -895,7 +904,8 @@ namespace PririRen
 		private							List<IBasicGeometry>			BreakAtPoints		(	List<BasicPoint>					points		)
 		{
 			List<TParameter> scope = new List<TParameter>();
-			foreach (BasicPoint p in points) {
+			foreach( BasicPoint p in points )
+			{
 				scope.Add(GetParameter(p, true));
 			}
 			return Break(scope);
@@ -906,9 +916,11 @@ namespace PririRen
         {
 
 			// Joins an arc of the same circle that starts where this one ends; anything else gives null.
-			if (extendWith is BasicArc) {
+			if( extendWith is BasicArc )
+			{
 				BasicArc a = (BasicArc)extendWith;
-				if (end == a.start && center == a.center && normal.NormEquals(a.normal)) {
+				if( end == a.start && center == a.center && normal.NormEquals(a.normal) )
+				{
 					return new BasicArc(start, a.end, center, normal);
 				}
 			}
@@ -924,8 +936,9 @@ namespace PririRen
 			tlist.Add(new TParameter(0.0));
 			tlist.Add(new TParameter(1.0));
 			tlist.Sort((x, y) => x.Evaluate.CompareTo(y.Evaluate));
-			for (int i = 0; i < tlist.Count - 1; ++i) {
-				if (tlist[i + 1].Evaluate > 1.0) { break; }
+			for( int i = 0; i < tlist.Count - 1; ++i )
+			{
+				if( tlist[i + 1].Evaluate > 1.0 ) { break; }
 				geoms.Add(new BasicArc(ParametricPoint(tlist[i]), ParametricPoint(tlist[i + 1]), center, normal));
 			}
 			return geoms;
@@ -943,11 +956,12 @@ namespace PririRen
 			// The farthest along direction of the ends and of the circle's extreme point, where the
 			// sweep reaches it; on a tie EndPoint.
 			BasicPoint best = EndPoint;
-			if (direction.Dot(StartVector) > direction.Dot(best.ToBasicVector)) { best = StartPoint; }
+			if( direction.Dot(StartVector) > direction.Dot(best.ToBasicVector) ) { best = StartPoint; }
 			BasicVector inPlane = InPlane(direction);
-			if (!inPlane.Length.EQZero()) {
+			if( !inPlane.Length.EQZero() )
+			{
 				BasicPoint extreme = center + inPlane.GetNormalize() * Radius;
-				if ((IsCircle || PointInSweep(extreme)) && direction.Dot(extreme.ToBasicVector) > direction.Dot(best.ToBasicVector)) { best = extreme; }
+				if( ( IsCircle || PointInSweep(extreme) ) && direction.Dot(extreme.ToBasicVector) > direction.Dot(best.ToBasicVector) ) { best = extreme; }
 			}
 			return best;
 		}
@@ -964,16 +978,40 @@ namespace PririRen
 		//! Step along the arc used when no tolerance is given
 		private const		double				DefaultTolerance = 1.0;
 
-		private static bool IsValidPoint(BasicPoint p) { return !ReferenceEquals(p, null) && !p.isInvalid; }
+		//! True for a point that is set and not invalid
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private	static	bool			IsValidPoint	(	BasicPoint			p			)
+		{
+			return !ReferenceEquals(p, null) && !p.isInvalid;
+		}
+
+		//! A vector's coordinates as a point, null for an unset vector, so vectors compare by value
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private	static	BasicPoint		AsPoint			(	BasicVector			v			)
+		{
+			return ReferenceEquals(v, null) ? null : new BasicPoint(v.x, v.y, v.z);
+		}
 
 		//! The part of v that lies in the arc's plane
-		private BasicVector InPlane(BasicVector v) { return v - normal * (v.Dot(normal) / normal.LengthSq); }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private			BasicVector		InPlane			(	BasicVector			v			)
+		{
+			return v - normal * (v.Dot(normal) / normal.LengthSq);
+		}
 
 		//! The sweep in degrees, 360 for a full circle
-		private double FullSweep() { return IsCircle ? 360.0 : (double)Sweep(); }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private			double			FullSweep		(										)
+		{
+			return IsCircle ? 360.0 : (double)Sweep();
+		}
 
 		//! The point at an angle in the plane of the frame GetAngle measures in
-		private static BasicPoint PointAtAngle(BasicPoint c, double radius, BasicVector n, Degree angle)
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private	static	BasicPoint		PointAtAngle	(	BasicPoint			c			,
+															double				radius		,
+															BasicVector			n			,
+															Degree				angle		)
 		{
 			Point3d frame = new Point3d(c, n);
 			double a = angle.ToRadians();

@@ -169,6 +169,7 @@ namespace SlabsmithBackgroundTasks
         /// A type of that full (or assembly-qualified) name that implements ICustomTask; null if
         /// there is none.
         /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private static Type FindCustomTask(string action)
         {
             Type type = Type.GetType(action, false) ?? AppDomain.CurrentDomain.GetAssemblies()
