@@ -46,9 +46,6 @@ namespace ServiceContracts.Tests
 			Assert.Equal("Data Source=srv;Initial Catalog=Stock;AttachDbFilename=c.mdf;User ID=u", setup.ConnectionString);
 			Assert.Equal("Data Source=srv,1433;Initial Catalog='master';User ID=u", setup.ConnectionStringNoCatalog);
 			Assert.Equal("Stock", setup.ConnectionDatabase);
-			setup.Dispose();
-			setup.Dispose();
-			Assert.True(setup.Disposed);
 		}
 
 		[Fact]

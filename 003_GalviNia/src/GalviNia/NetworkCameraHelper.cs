@@ -83,12 +83,13 @@ namespace GalviNia
                 try
                 {
                     IPEndPoint clientEndpoint = new IPEndPoint(address == null ? IPAddress.Broadcast : new IPAddress(address), nwPort);
-                    // Connect sets the default remote endpoint so Send needs no address. A send
+                    // The query is sent to that address without connecting, so answers from any
+                    // address are read (after a broadcast they come from each camera's own). A send
                     // failure is only reported, and the loop still waits out the timeout.
-                    server.Connect(clientEndpoint);
+                    server.EnableBroadcast = true;
 
                     byte[] query = new byte[8] { 0, 0, 2, 0, 115, 100, 67, 97 };
-                    server.Send(query, query.Length);
+                    server.Send(query, query.Length, clientEndpoint);
                 }
                 catch (Exception e)
                 {
