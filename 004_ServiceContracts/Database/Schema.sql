@@ -135,6 +135,39 @@ CREATE TABLE [Audit].[JobItem] (
 )
 GO
 
+CREATE TABLE [dbo].[DatabaseInformation] (
+    -- Holds the database's settings as extended properties (SlabsmithDBDataContext); no rows.
+    [ID] int NOT NULL,
+    PRIMARY KEY ([ID])
+)
+GO
+CREATE TABLE [dbo].[JobLayout] (
+    -- Holds the default layout state as an extended property; no rows.
+    [ID] int NOT NULL,
+    PRIMARY KEY ([ID])
+)
+GO
+
+-- The foreign keys of the mappings between these tables, with their delete rules. SQL Server
+-- refuses two cascade paths into one table, so the keys from Slabs into JobSlabs and
+-- JobItemContours, which meet the cascades from JobItems there, take no action.
+ALTER TABLE [dbo].[JobItems] ADD CONSTRAINT [FK_JobItems_Jobs] FOREIGN KEY ([JobUID]) REFERENCES [dbo].[Jobs] ([JobID]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[JobSlabs] ADD CONSTRAINT [FK_JobSlabs_JobItems] FOREIGN KEY ([JobItemUID]) REFERENCES [dbo].[JobItems] ([JobItemID]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[JobSlabs] ADD CONSTRAINT [FK_JobSlabs_Slabs] FOREIGN KEY ([SlabUID]) REFERENCES [dbo].[Slabs] ([SlabID])
+GO
+ALTER TABLE [dbo].[JobSlabContours] ADD CONSTRAINT [FK_JobSlabContours_JobSlabs] FOREIGN KEY ([JobSlabUID]) REFERENCES [dbo].[JobSlabs] ([JobSlabID])
+GO
+ALTER TABLE [dbo].[JobItemContours] ADD CONSTRAINT [FK_JobItemContours_JobItems] FOREIGN KEY ([JobItemUID]) REFERENCES [dbo].[JobItems] ([JobItemID]) ON DELETE CASCADE
+GO
+ALTER TABLE [dbo].[JobItemContours] ADD CONSTRAINT [FK_JobItemContours_Slabs] FOREIGN KEY ([SlabUID]) REFERENCES [dbo].[Slabs] ([SlabID])
+GO
+ALTER TABLE [dbo].[Slabs] ADD CONSTRAINT [FK_Slabs_Slabs] FOREIGN KEY ([ParentSlabUID]) REFERENCES [dbo].[Slabs] ([SlabID])
+GO
+ALTER TABLE [Audit].[JobItem] ADD CONSTRAINT [FK_JobItem_JobItems] FOREIGN KEY ([JobItemUID]) REFERENCES [dbo].[JobItems] ([JobItemID]) ON DELETE CASCADE
+GO
+
 -- A property of the database itself (no object levels), as one row: Value.
 CREATE PROCEDURE [dbo].[GetExtendedProperty] @property NVARCHAR(50)
 AS SELECT value AS Value FROM fn_listextendedproperty(@property, default, default, default, default, default, default)

@@ -239,10 +239,16 @@ namespace ServiceContracts
         {
             get
             {
-				return default(string);
+				return this._Script;
             }
             set
             {
+				if ((this._Script != value))
+				{
+					this.SendPropertyChanging();
+					this._Script = value;
+					this.SendPropertyChanged("Script");
+				}
             }
         }
 
@@ -1012,10 +1018,14 @@ namespace ServiceContracts
         {
             get
             {
-				return default(string);
+				return this._Before;
 			}
             set
             {
+				if ((this._Before != value))
+				{
+					this._Before = value;
+				}
             }
         }
 
@@ -1024,10 +1034,14 @@ namespace ServiceContracts
         {
             get
             {
-				return default(string);
+				return this._After;
 			}
             set
             {
+				if ((this._After != value))
+				{
+					this._After = value;
+				}
             }
         }
 	}

@@ -9,9 +9,11 @@ SQLite, one database folder per SQL Server database, one SQLite file per schema.
 only what the project's statements need (schema names, TOP (n), GETDATE(), N'..', three-part
 names) and answers with result sets typed from the columns' declared T-SQL types. What SQL
 Server itself provides and the project uses (INFORMATION_SCHEMA.TABLES, master's sys.databases,
-IS_MEMBER, extended properties, single-statement procedures) it does on its own data.
+IS_MEMBER, extended properties on existing tables, foreign keys with their delete rules,
+single-statement procedures) it does on its own data. The login sa, and each login given with
+--owner, is db_owner; any other login is not.
 
-    python3 tds_server.py --port 14330 --data DIR [--schema Schema.sql --database NAME]
+    python3 tds_server.py --port 14330 --data DIR [--schema Schema.sql --database NAME] [--owner LOGIN]
 """
 import argparse, sys, datetime, decimal, os, re, shutil, socketserver, sqlite3, struct, threading, uuid
 
@@ -20,6 +22,7 @@ BIT_MARK = b'\xff\xfeBIT'
 DATA = None
 LOCK = threading.Lock()          # guards the procedure registry and database folders
 PROCS = {}                       # (database, 'schema.name') -> (param names, body)
+OWNERS = {'sa'}                  # logins that are db_owner, lower case
 
 
 class SqlError(Exception):
@@ -60,7 +63,6 @@ def db_text(v):
     if isinstance(v, datetime.date): return v.isoformat()
     if isinstance(v, decimal.Decimal): return float(v)
     if isinstance(v, bool): return int(v)
-    if isinstance(v, tuple): return v[1]            # (sql type, value) of a variant-typed input
     return v
 
 
@@ -172,8 +174,8 @@ def translate_ddl(stmt):
 
 # ---------------------------------------------------------------- a client's database session
 class Session:
-    def __init__(self, database):
-        self.database, self.last_rowcount = database, 0
+    def __init__(self, database, login):
+        self.database, self.login, self.last_rowcount = database, login, 0
         self.folder = os.path.join(DATA, database)
         if not os.path.isdir(self.folder):
             raise SqlError('Cannot open database "%s" requested by the login. The login failed.' % database, 4060, 11)
@@ -186,12 +188,37 @@ class Session:
         self.db.create_function('newid', 0, lambda: str(uuid.uuid4()))
         self.db.create_function('getdate', 0, lambda: db_text(datetime.datetime.now()))
         self.db.create_function('__bit', 1, lambda v: None if v is None else BIT_MARK + (b'\x01' if v else b'\x00'))
-        self.db.create_function('IS_MEMBER', 1, lambda role: 1 if (role or '').lower() == 'db_owner' else 0)
+        self.db.create_function('IS_MEMBER', 1, lambda role: 1 if (role or '').lower() == 'db_owner' and self.login.lower() in OWNERS else 0)
         self.db.execute('CREATE TABLE IF NOT EXISTS __extprops (level0type TEXT, level0name TEXT, level1type TEXT, level1name TEXT, name TEXT, value SQL_VARIANT)')
+        self.db.execute('CREATE TABLE IF NOT EXISTS __foreignkeys (name TEXT, child_schema TEXT, child TEXT, child_column TEXT, parent_schema TEXT, parent TEXT, parent_column TEXT, on_delete TEXT)')
+        self.install_foreign_keys()
 
     def attach(self, schema):
         self.db.execute('ATTACH DATABASE ? AS "%s"' % schema, (os.path.join(self.folder, schema + '.db'),))
         self.db.execute('PRAGMA "%s".journal_mode=WAL' % schema)
+
+    def install_foreign_keys(self):
+        """Each foreign key as TEMP triggers, which alone may reach across the schemas' files: a
+        child row needs its parent; a parent's delete cascades, sets null or is refused."""
+        for name, cs, child, cc, ps, parent, pc, rule in self.db.execute('SELECT * FROM __foreignkeys').fetchall():
+            at = '"%s"."%s"' % ('main' if cs == 'dbo' else cs, child)
+            pt = '"%s"."%s"' % ('main' if ps == 'dbo' else ps, parent)
+            where = 'conflict occurred in database "%s", table "%%s", column \'%%s\'.' % self.database
+            for event, verb in (('INSERT', 'INSERT'), ('UPDATE OF "%s"' % cc, 'UPDATE')):
+                message = 'The %s statement conflicted with the FOREIGN KEY constraint "%s". The %s' % (verb, name, where % (ps + '.' + parent, pc))
+                self.db.execute('CREATE TEMP TRIGGER IF NOT EXISTS "__fk_%s_%s" BEFORE %s ON %s WHEN NEW."%s" IS NOT NULL AND NOT EXISTS '
+                                '(SELECT 1 FROM %s WHERE "%s" = NEW."%s") BEGIN SELECT RAISE(ABORT, %s); END'
+                                % (name, verb, event, at, cc, pt, pc, cc, literal(message)))
+            if rule == 'CASCADE': action = 'DELETE FROM "%s" WHERE "%s" = OLD."%s";' % (child, cc, pc)
+            elif rule == 'SET NULL': action = 'UPDATE "%s" SET "%s" = NULL WHERE "%s" = OLD."%s";' % (child, cc, cc, pc)
+            else:
+                message = 'The DELETE statement conflicted with the REFERENCE constraint "%s". The %s' % (name, where % (cs + '.' + child, cc))
+                action = 'SELECT RAISE(ABORT, %s) WHERE EXISTS (SELECT 1 FROM %s WHERE "%s" = OLD."%s");' % (literal(message), at, cc, pc)
+            self.db.execute('CREATE TEMP TRIGGER IF NOT EXISTS "__fk_%s_DELETE" BEFORE DELETE ON %s BEGIN %s END' % (name, pt, action))
+
+    def table_exists(self, schema, table):
+        return schema in self.schemas() and self.db.execute(
+            'SELECT COUNT(*) FROM "%s".sqlite_master WHERE type = \'table\' AND name = ? COLLATE NOCASE' % ('main' if schema == 'dbo' else schema), (table,)).fetchone()[0] > 0
 
     def known_databases(self):
         return ['master'] + [d for d in os.listdir(DATA) if os.path.isdir(os.path.join(DATA, d))]
@@ -251,15 +278,23 @@ class Session:
         if head == 'CREATE':
             self.db.execute(rewrite(translate_ddl(stmt), self))
             return [('done', 0)]
+        fk = re.match(r'ALTER\s+TABLE\s+([\[\]\w\.]+)\s+ADD\s+CONSTRAINT\s+\[?(\w+)\]?\s+FOREIGN\s+KEY\s*\(\s*\[?(\w+)\]?\s*\)\s*'
+                      r'REFERENCES\s+([\[\]\w\.]+)\s*\(\s*\[?(\w+)\]?\s*\)(?:\s+ON\s+DELETE\s+(CASCADE|SET\s+NULL|NO\s+ACTION))?\s*$', stmt, re.I)
+        if fk:
+            child, parent = (qualified(n.replace('[', '').replace(']', '')).split('.') for n in (fk.group(1), fk.group(4)))
+            self.db.execute('INSERT INTO __foreignkeys VALUES (?,?,?,?,?,?,?,?)', (fk.group(2), child[0], child[1], fk.group(3), parent[0], parent[1],
+                                                                                   fk.group(5), ' '.join((fk.group(6) or 'NO ACTION').upper().split())))
+            self.install_foreign_keys()
+            return [('done', 0)]
         sql = rewrite(stmt, self)
         self.refresh_catalog_views(sql)
         sql = re.sub(r'@@ROWCOUNT', str(self.last_rowcount), sql, flags=re.I)
         used = {k: db_text(v) for k, v in params.items()}
-        if os.environ.get('TDS_LOG'): print(sql, used, file=open(os.environ['TDS_LOG'], 'a'))
         sql = re.sub(r'@(\w+)', lambda m: ':' + m.group(1).lower(), sql)
         try:
             cur = self.db.execute(sql, {k: used.get(k) for k in re.findall(r':(\w+)', sql)})
         except sqlite3.IntegrityError as e:
+            if 'conflicted with the' in str(e): raise SqlError('%s The statement has been terminated.' % e, 547)
             raise SqlError('Violation of constraint: %s. The statement has been terminated.' % e, 2627, 14)
         except sqlite3.Error as e:
             raise SqlError('%s (in: %s)' % (e, stmt[:200]), 102 if 'syntax' in str(e) else 50000)
@@ -313,6 +348,9 @@ class Session:
             a = dict(zip(['name'] + order[2:], [v for k, v in args]))
         t0 = (a.get('level0type') or '').upper() or None
         t1 = (a.get('level1type') or '').upper() or None
+        if t1 == 'TABLE' and not self.table_exists(a.get('level0name') or 'dbo', a.get('level1name')):
+            raise SqlError("Object is invalid. Extended properties are not permitted on '%s.%s', or the object does not exist."
+                           % (a.get('level0name') or 'dbo', a.get('level1name')), 15135)
         key = (t0, a.get('level0name'), t1, a.get('level1name'), a['name'])
         where = 'level0type IS ? AND level0name IS ? AND level1type IS ? AND level1name IS ? AND name = ?'
         exists = self.db.execute('SELECT COUNT(*) FROM __extprops WHERE ' + where, key).fetchone()[0]
@@ -327,6 +365,9 @@ class Session:
         else: self.db.execute('INSERT INTO __extprops VALUES (?,?,?,?,?,?)', key[:4] + (a['name'], stored))
         return [('done', 1)]
 
+
+def literal(text):
+    return "'" + text.replace("'", "''") + "'"
 
 def qualified(name):
     parts = name.split('.')
@@ -491,7 +532,8 @@ def read_typed(r):
     if t == 0xF1:
         if r.u8(): r.take(r.u8() * 2); r.take(r.u8() * 2); r.take(r.u16() * 2)
         data = r.plp()
-        return None if data is None else data.decode('utf-16-le')
+        # SqlClient sends the text with a byte-order mark; SQL Server stores the XML without it.
+        return None if data is None else data.decode('utf-16-le').removeprefix('\ufeff')
     if t in (0x63, 0x23, 0x22):
         r.u32()
         if t != 0x22: r.take(5)
@@ -576,7 +618,8 @@ class Handler(socketserver.BaseRequestHandler):
         self.packet_size = max(512, min(32767, struct.unpack('<I', data[8:12])[0] or 4096))
         off, n = struct.unpack('<HH', data[68:72])
         database = data[off:off + 2 * n].decode('utf-16-le') or 'master'
-        self.session = Session(database)
+        off, n = struct.unpack('<HH', data[40:44])
+        self.session = Session(database, data[off:off + 2 * n].decode('utf-16-le'))
         ack = b'\x01' + bytes([0x74, 0x00, 0x00, 0x04]) + bvarchar('SQL Server stand-in') + bytes([11, 0, 0x08, 0x34])
         return (envchange(1, bvarchar(database), bvarchar('master')) + envchange(7, bytes([5]) + COLLATION, b'\x00')
                 + b'\xad' + struct.pack('<H', len(ack)) + ack + envchange(4, bvarchar(str(self.packet_size)), bvarchar('4096'))
@@ -655,7 +698,7 @@ class Handler(socketserver.BaseRequestHandler):
 def load_schema(database, path):
     folder = os.path.join(DATA, database)
     os.makedirs(folder, exist_ok=True)
-    session = Session(database)
+    session = Session(database, 'sa')
     text = open(path, encoding='utf-8').read()
     for chunk in re.split(r'^\s*GO\s*$', text, flags=re.M | re.I):
         if chunk.strip():
@@ -677,7 +720,9 @@ def main():
     p.add_argument('--data', required=True, help='folder holding one subfolder per database')
     p.add_argument('--schema', help='T-SQL file to load into --database on start')
     p.add_argument('--database', default='Slabsmith')
+    p.add_argument('--owner', action='append', default=[], help='a login that is db_owner, besides sa')
     a = p.parse_args()
+    OWNERS.update(o.lower() for o in a.owner)
     DATA = os.path.abspath(a.data)
     os.makedirs(os.path.join(DATA, 'master'), exist_ok=True)
     if a.schema:

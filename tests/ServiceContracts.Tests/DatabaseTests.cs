@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Backend.Tests;
 using ServiceContracts;
 using Xunit;
@@ -27,7 +28,8 @@ namespace ServiceContracts.Tests
 			for (int i = 0; i < 2; i++)
 			{
 				JobItem item = new JobItem { JobItemID = Guid.NewGuid(), State = "Drawn", CreationDate = DateTime.Now };
-				item.JobSlabs.Add(new JobSlab { JobSlabID = Guid.NewGuid(), SlabUID = Guid.NewGuid(), Location = "Rack " + i });
+				Slab slab = new Slab { SlabID = Guid.NewGuid(), LocationMarks = new XElement("Marks", new XAttribute("Rack", i)) };
+				item.JobSlabs.Add(new JobSlab { JobSlabID = Guid.NewGuid(), Slab = slab, Location = "Rack " + i });
 				job.JobItems.Add(item);
 			}
 			return job;
@@ -48,6 +50,7 @@ namespace ServiceContracts.Tests
 				Assert.Equal(job.JobID, read.JobID);
 				Assert.Equal(2, read.JobItems.Count);
 				Assert.Equal(new[] { "Rack 0", "Rack 1" }, read.JobItems.SelectMany(i => i.JobSlabs).Select(s => s.Location).OrderBy(l => l));
+				Assert.Equal(new[] { "0", "1" }, read.JobItems.SelectMany(i => i.JobSlabs).Select(s => (string)s.Slab.LocationMarks.Attribute("Rack")).OrderBy(r => r));
 				read.Description = "changed";
 				read.JobItems.First().JobSlabs.First().Utilized = 0.25;
 				db.SubmitChanges();
@@ -84,28 +87,28 @@ namespace ServiceContracts.Tests
 					other.SubmitChanges();
 				}
 				read.Description = "lost";
-				db.JobItems.InsertOnSubmit(new JobItem { JobItemID = Guid.NewGuid(), JobUID = job.JobID });
+				db.Jobs.InsertOnSubmit(new Job { JobID = Guid.NewGuid(), ID = "J-2 rolled back", CreationDate = DateTime.Today });
 				Assert.False(db.StandardizedSubmitChanges());
 				Assert.Contains(" ASSERTED ", db.SQLResults);
 			}
 			using (var db = Context())
 			{
-				Assert.Equal(2, db.JobItems.Count(i => i.JobUID == job.JobID));
+				Assert.False(db.Jobs.Any(j => j.ID == "J-2 rolled back"));
 				// A second insert of the same key is refused by the database.
-				db.JobSlabs.InsertOnSubmit(new JobSlab { JobSlabID = Guid.NewGuid(), JobItemUID = Guid.NewGuid(), SlabUID = Guid.NewGuid(), Location = "new" });
+				db.Slabs.InsertOnSubmit(new Slab { SlabID = Guid.NewGuid(), Name = "new" });
 				db.Jobs.InsertOnSubmit(new Job { JobID = Guid.NewGuid(), ID = "J-3", CreationDate = DateTime.Today });
 				bool success = true;
 				db.StandardizedSubmitChanges(ref success);
 				Assert.True(success);
-				db.JobSlabs.InsertOnSubmit(new JobSlab { JobSlabID = Guid.NewGuid(), JobItemUID = Guid.NewGuid(), SlabUID = Guid.NewGuid(), Location = "rolled back" });
+				db.Slabs.InsertOnSubmit(new Slab { SlabID = Guid.NewGuid(), Name = "rolled back" });
 				db.Jobs.InsertOnSubmit(new Job { JobID = db.Jobs.Single(j => j.ID == "J-3").JobID, ID = "J-3 again", CreationDate = DateTime.Today });
 				db.StandardizedSubmitChanges(ref success);
 				Assert.False(success);
 			}
 			using (var db = Context())
 			{
-				Assert.Equal(1, db.JobSlabs.Count(s => s.Location == "new"));
-				Assert.Equal(0, db.JobSlabs.Count(s => s.Location == "rolled back"));
+				Assert.Equal(1, db.Slabs.Count(s => s.Name == "new"));
+				Assert.Equal(0, db.Slabs.Count(s => s.Name == "rolled back"));
 			}
 		}
 
@@ -121,6 +124,7 @@ namespace ServiceContracts.Tests
 				Assert.Equal("red", db.GetTableProperty("Slabs", "Color"));
 				Assert.True(db.SetTableProperty("Slabs", "Color", null));
 				Assert.Null(db.GetTableProperty("Slabs", "Color"));
+				Assert.False(db.SetTableProperty("NoSuchTable", "Color", "blue"));
 
 				db.DefaultLayoutState = "Approved";
 				Assert.Equal("Approved", db.DefaultLayoutState);
@@ -162,7 +166,15 @@ namespace ServiceContracts.Tests
 			using (SqlConnection c = new SqlConnection(server.ConnectionString()))
 			{
 				c.Open();
-				new SqlCommand("INSERT INTO [dbo].[States] ([State], [Target], [Ordinal]) VALUES ('Cut', 'Layout', 2), ('Drawn', 'Layout', 1), ('Sold', 'Slabs', 0)", c).ExecuteNonQuery();
+				SqlCommand insert = new SqlCommand("INSERT INTO [dbo].[States] ([State], [Target], [Ordinal]) VALUES (@state, @target, @ordinal)", c);
+				foreach (var row in new[] { Tuple.Create("Cut", "Layout", 2), Tuple.Create("Drawn", "Layout", 1), Tuple.Create("Sold", "Slabs", 0) })
+				{
+					insert.Parameters.Clear();
+					insert.Parameters.AddWithValue("@state", row.Item1);
+					insert.Parameters.AddWithValue("@target", row.Item2);
+					insert.Parameters.AddWithValue("@ordinal", row.Item3);
+					insert.ExecuteNonQuery();
+				}
 			}
 			using (var db = Context())
 			{
@@ -193,6 +205,7 @@ namespace ServiceContracts.Tests
 				Assert.False(Directory.Exists(db.GetJobDirectory(job)));
 				db.SubmitChanges();
 				Assert.Equal(0, db.JobItems.Count(i => i.JobUID == job.JobID));
+				Assert.Equal(0, db.JobSlabs.Count(s => items.Select(i => i.JobItemID).Contains(s.JobItemUID)));
 			}
 		}
 
@@ -203,6 +216,7 @@ namespace ServiceContracts.Tests
 			bool empty;
 			Assert.True(SlabsmithDBDataContext.TestForServer(server.ConnectionString(), out error));
 			Assert.True(SlabsmithDBDataContext.TestForDBOwner(server.ConnectionString()));
+			Assert.False(SlabsmithDBDataContext.TestForDBOwner(server.ConnectionString().Replace("User ID=sa", "User ID=clerk")));
 			Assert.True(SlabsmithDBDataContext.TestConnection(server.ConnectionString(), out error, out empty));
 			Assert.Equal("Success!", error);
 			// A database that does not exist is reported by name, to be created.

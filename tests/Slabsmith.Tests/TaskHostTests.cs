@@ -37,6 +37,7 @@ namespace Slabsmith.Tests
 				JobSlab jobSlab = new JobSlab { JobSlabID = Guid.NewGuid(), JobItemUID = layout, SlabUID = slab.SlabID };
 				jobSlab.JobSlabContours.Add(new JobSlabContour { JobSlabContourID = Guid.NewGuid(), ContourID = "a", Area = 4 });
 				db.Slabs.InsertOnSubmit(slab);
+				db.JobItems.InsertOnSubmit(new JobItem { JobItemID = layout, Job = new Job { JobID = Guid.NewGuid(), ID = "T-1", CreationDate = DateTime.Today } });
 				db.JobSlabs.InsertOnSubmit(jobSlab);
 				db.SubmitChanges();
 			}
