@@ -201,8 +201,8 @@ class Session:
         """Each foreign key as TEMP triggers, which alone may reach across the schemas' files: a
         child row needs its parent; a parent's delete cascades, sets null or is refused."""
         for name, cs, child, cc, ps, parent, pc, rule in self.db.execute('SELECT * FROM __foreignkeys').fetchall():
-            at = '"%s"."%s"' % ('main' if cs == 'dbo' else cs, child)
-            pt = '"%s"."%s"' % ('main' if ps == 'dbo' else ps, parent)
+            at = '"%s"."%s"' % (schema_file(cs), child)
+            pt = '"%s"."%s"' % (schema_file(ps), parent)
             where = 'conflict occurred in database "%s", table "%%s", column \'%%s\'.' % self.database
             for event, verb in (('INSERT', 'INSERT'), ('UPDATE OF "%s"' % cc, 'UPDATE')):
                 message = 'The %s statement conflicted with the FOREIGN KEY constraint "%s". The %s' % (verb, name, where % (ps + '.' + parent, pc))
@@ -218,7 +218,7 @@ class Session:
 
     def table_exists(self, schema, table):
         return schema in self.schemas() and self.db.execute(
-            'SELECT COUNT(*) FROM "%s".sqlite_master WHERE type = \'table\' AND name = ? COLLATE NOCASE' % ('main' if schema == 'dbo' else schema), (table,)).fetchone()[0] > 0
+            'SELECT COUNT(*) FROM "%s".sqlite_master WHERE type = \'table\' AND name = ? COLLATE NOCASE' % schema_file(schema), (table,)).fetchone()[0] > 0
 
     def known_databases(self):
         return ['master'] + [d for d in os.listdir(DATA) if os.path.isdir(os.path.join(DATA, d))]
@@ -235,7 +235,7 @@ class Session:
             self.db.execute('CREATE TEMP TABLE IF NOT EXISTS __information_schema_tables (TABLE_CATALOG NVARCHAR(128), TABLE_SCHEMA NVARCHAR(128), TABLE_NAME NVARCHAR(128), TABLE_TYPE NVARCHAR(10))')
             self.db.execute('DELETE FROM temp.__information_schema_tables')
             for schema in self.schemas():
-                prefix = 'main' if schema == 'dbo' else '"%s"' % schema
+                prefix = '"%s"' % schema_file(schema)
                 for (name, kind) in self.db.execute("SELECT name, type FROM %s.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE '\\_\\_%%' ESCAPE '\\'" % prefix).fetchall():
                     self.db.execute('INSERT INTO temp.__information_schema_tables VALUES (?,?,?,?)', (self.database, schema, name, 'BASE TABLE' if kind == 'table' else 'VIEW'))
 
@@ -365,6 +365,10 @@ class Session:
         else: self.db.execute('INSERT INTO __extprops VALUES (?,?,?,?,?,?)', key[:4] + (a['name'], stored))
         return [('done', 1)]
 
+
+def schema_file(schema):
+    """The SQLite database that holds a schema's tables: dbo is the main file, others are attached."""
+    return 'main' if schema == 'dbo' else schema
 
 def literal(text):
     return "'" + text.replace("'", "''") + "'"
