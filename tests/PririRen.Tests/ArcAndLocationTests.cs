@@ -64,6 +64,26 @@ namespace PririRen.Tests
 			BasicVector view = new BasicVector(0, 0, 1);
 			Assert.Equal(offset, arc.GetOffset(2.0, ref view));
 			Near(arc.EndPoint, arc.BuildOffset(0.0, false).EndPoint);
+
+			// A full circle sweeps 360 degrees and offsets to the concentric circle in its plane.
+			List<BasicPoint> round = new BasicArc(new BasicPoint(0, 0), 10.0, Z).Tessellate(1.0);
+			Assert.Equal(63, round.Count);
+			Near(new BasicPoint(-10, 0), round[31]);
+			BasicVector side = new BasicVector(0, -1, 0);
+			BasicArc ring = new BasicArc(new BasicPoint(1, 2, 3), 1.0, side).BuildOffset(2.0, false);
+			Assert.Equal(new BasicPoint(1, 2, 3), ring.Center);
+			Assert.Equal(3.0, ring.Radius, 9);
+			Assert.True(ring.Normal.NormEquals(side));
+
+			// An arc in the XZ plane is tessellated and evaluated in that plane.
+			BasicArc upright = new BasicArc(new BasicPoint(1, 0, 0), new BasicPoint(0, 0, 1), new BasicPoint(0, 0, 0), side);
+			foreach (BasicPoint p in upright.Tessellate(0.1))
+				Assert.Equal(0.0, p.Y, 9);
+			Near(new BasicPoint(0, 0, 1), upright.GetPoint(new Degree(90), false));
+
+			// Seen along another direction, an arc through angle 0 is still sampled.
+			BasicVector tilted = new BasicVector(0, 1, 1);
+			Assert.True(new BasicArc(new BasicPoint(0, 0), 10.0, new Degree(300), new Degree(60), Z).GetOffset(1.0, ref tilted).Length > 0);
 		}
 
 		[Fact]
@@ -83,6 +103,7 @@ namespace PririRen.Tests
 			Assert.Equal(90.0, reversed.Sweep().Value, 9);
 			Assert.NotEqual(quarter, reversed);
 			Assert.True(new BasicArc() == new BasicArc());
+			Assert.False(quarter != new BasicArc(quarter));
 
 			List<IBasicGeometry> pieces = quarter.Break(new List<TParameter> { new TParameter(0.5) });
 			Assert.Equal(2, pieces.Count);

@@ -294,13 +294,8 @@ namespace PririRen
 			// point.
 			if( restrict == true ) { if( RestrictAngleToSweep( ref angle ) == false ) { return null; } } 
 
-            double a = angle.ToRadians();
-
-			// The point is built in global X and Y at Center.Z, so it matches GetAngle's in-plane
-			// frame only when Normal is the Z axis.
-			return new BasicPoint(	Center.X + ( Radius * Math.Cos( a ) ) , 
-									Center.Y + ( Radius * Math.Sin( a ) ) ,
-									Center.Z );
+			// The point is built in the arc's plane, in the frame GetAngle measures in.
+			return PointAtAngle( Center , Radius , Normal , angle );
 		}
 
 		//! Return the start angle
@@ -330,8 +325,8 @@ namespace PririRen
             // 360 - 240 = 120, the wrapped sweep.
             angle = Math.Abs(start - end);
 
-			// Equal start and end give 0 here, so a full circle has a sweep of 0 by this method.
-			if( start > end )
+			// Equal start and end give 0 here; a full circle sweeps the whole 360.
+			if( start > end || IsCircle )
 			{
 				angle = 360.0 - angle;
 			}
@@ -398,7 +393,7 @@ namespace PririRen
             if (sweep < 0) { sweep += Math.PI * 2.0; }
 
 			Point3d xy						= new Point3d();
-			xy.XAxis						= normal;
+			xy.XAxis						= new Point3d( xy.Origin , normal ).XAxis;
 			xy.YAxis						= normal.Cross( xy.XAxis );
 			xy.Origin						= new BasicPoint( );
 
@@ -463,7 +458,7 @@ namespace PririRen
 															out endpt				);
 			// let us know which case this arc has been composed from, 
 			// then we can deal with that as applicable
-			switch( ClassifySweep		(			startAngle				, 
+			switch( IsCircle ? SweepRange.FullCircle : ClassifySweep		(			startAngle				, 
 															endAngle				) )	
 			{
 				// zero length, we will assume it's a point that has flipped to one side
@@ -488,19 +483,19 @@ namespace PririRen
 				// on the side of the circle we are drawing it on
 				case SweepRange.FullCircle:
 				{
-					// A full circle gets radius Radius + dist, so dist below -Radius yields a
-					// negative radius.
+					// A full circle gets the concentric circle of radius Radius + dist in its own
+					// plane, so dist below -Radius yields a negative radius.
 					if( dist < 0 )
 					{
-						return new BasicArc			(			Center + ( new BasicVector( Radius , 0 ) ) ,
+						return new BasicArc			(			Center ,
 																Radius + dist ,
-																new BasicVector( 0 , 0 , 1 )						);
+																Normal												);
 					}
 					else
 					{
-						return new BasicArc			(			Center - ( new BasicVector( Radius , 0 ) ) ,
+						return new BasicArc			(			Center ,
 																Radius + dist ,
-																new BasicVector( 0 , 0 , 1 )						);
+																Normal												);
 					}
 				}
 			}
@@ -535,11 +530,11 @@ namespace PririRen
 
             double rad = Radius;
 			Degree startAngle = GetAngle( StartPoint );
-			Degree sweep =  GetAngle( EndPoint ) -  startAngle;
+			Degree sweep =  Sweep( );
 			double dx1,dy1, dx2,dy2,a1,dist2,L;
             List<BasicPoint> tess = new List<BasicPoint>();
-            // The sweep is sampled every 5 degrees from the start angle. A negative
-            // end-minus-start difference runs no iterations, so the point list is empty.
+            // The sweep is sampled every 5 degrees from the start angle; a sweep through 0
+            // degrees runs on past 360.
             for ( Degree i = 0 ; i <= sweep ; i += 5.0 )
 			{
 				Degree newangle = i + startAngle;
@@ -631,9 +626,8 @@ namespace PririRen
             Degree steps = sweep / (double)numPts;
             for (int i = 0; i < numPts; i++)
             {
-                // Points are taken in global X and Y at Center with float precision, so they lie
-                // on the arc only when Normal is along Z.
-                BasicPoint v = Center + new BasicVector((float)(Radius * Math.Cos(current.ToRadians())), (float)(Radius * Math.Sin(current.ToRadians())));
+                // Points are taken in the arc's plane, in the frame GetAngle measures in.
+                BasicPoint v = PointAtAngle(Center, Radius, Normal, current);
                 pts.Add(v);
                 current += steps;
             }
@@ -879,7 +873,7 @@ namespace PririRen
 		public					string		AsTestConstructor							(												)
 		{
 			// C# source that recreates this arc through the twelve-double constructor.
-			return string.Format("new BasicArc({0})", string.Join(",", new[] { start.x, start.y, start.z, end.x, end.y, end.z, center.x, center.y, center.z, normal.x, normal.y, normal.z }));
+			return string.Format("new BasicArc({0})", string.Join(",", new[] { start.x, start.y, start.z, end.x, end.y, end.z, center.x, center.y, center.z, normal.x, normal.y, normal.z }.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture))));
 		}
 
 		#region info

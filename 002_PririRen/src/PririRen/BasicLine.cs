@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System;
 using System.Diagnostics.Contracts;
+using System.Globalization;
 
 using System.Xml.Serialization;
 using GarviZo;
@@ -335,7 +336,7 @@ namespace PririRen
 		public string AsTestConstructor() {
 			// Builds C# source that recreates this line through the six-double constructor, for
 			// replaying captured cases.
-			return string.Format("new BasicLine({0})", string.Join(",", new[] {StartPoint.x.ToString(), StartPoint.y.ToString(), StartPoint.z.ToString(), EndPoint.x.ToString(), EndPoint.y.ToString(), EndPoint.z.ToString()}));
+			return string.Format("new BasicLine({0})", string.Join(",", new[] {StartPoint.x.ToString(CultureInfo.InvariantCulture), StartPoint.y.ToString(CultureInfo.InvariantCulture), StartPoint.z.ToString(CultureInfo.InvariantCulture), EndPoint.x.ToString(CultureInfo.InvariantCulture), EndPoint.y.ToString(CultureInfo.InvariantCulture), EndPoint.z.ToString(CultureInfo.InvariantCulture)}));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetInfo(ref Dictionary<string, object> info) {

@@ -248,7 +248,7 @@ namespace PririRen
 
         public string AsTestConstructor()
         {
-            return string.Format("new BasicLocation({0},{1},{2})", point.x, point.y, point.z);
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "new BasicLocation({0},{1},{2})", point.x, point.y, point.z);
         }
     }
 }
