@@ -287,9 +287,18 @@ namespace UpdateUtilization
 			})
 			.ContinueWith(task =>
 			{
-				connectionName = task.Result;
+				// A failed registration or states query is recorded in Errors instead of ending
+				// the program.
+				try
+				{
+					connectionName = task.Result;
 
-				GetStates();
+					GetStates();
+				}
+				catch (Exception e)
+				{
+					Errors += e.ToString();
+				}
 			});
 		}
 
