@@ -115,9 +115,8 @@ namespace ServiceContracts
 		}
 		
 		/// <summary>
-		/// CustomerUID, OwnerUID and ResellerUID can be set directly even when the matching
-		/// reference is loaded, unlike the guarded keys in JobSlab, so the key and the loaded
-		/// object can disagree until the next load.
+		/// CustomerUID, OwnerUID and ResellerUID, like the keys in JobSlab, cannot change while
+		/// the matching reference is loaded or assigned; assign the reference instead.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CustomerUID", DbType="UniqueIdentifier")]
 		public System.Nullable<System.Guid> CustomerUID
@@ -130,6 +129,10 @@ namespace ServiceContracts
 			{
 				if ((this._CustomerUID != value))
 				{
+					if (this._Customer.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnCustomerUIDChanging(value);
 					this.SendPropertyChanging();
 					this._CustomerUID = value;
@@ -150,6 +153,10 @@ namespace ServiceContracts
 			{
 				if ((this._OwnerUID != value))
 				{
+					if (this._User.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnOwnerUIDChanging(value);
 					this.SendPropertyChanging();
 					this._OwnerUID = value;
@@ -170,6 +177,10 @@ namespace ServiceContracts
 			{
 				if ((this._ResellerUID != value))
 				{
+					if (this._Reseller.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
 					this.OnResellerUIDChanging(value);
 					this.SendPropertyChanging();
 					this._ResellerUID = value;

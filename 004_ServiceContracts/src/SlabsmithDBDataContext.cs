@@ -684,7 +684,7 @@ namespace ServiceContracts
                 int result = 0;
                 unchecked
                 {
-                    if(Name!=null) result = Name.GetHashCode();
+                    if(Name!=null) result = Name.Split(',')[0].GetHashCode();
                     if (Connection != null && Connection.DataSource != null) result = Connection.DataSource.GetHashCode();
                     if (Connection != null && Connection.AttachDBFilename != null) result = Connection.AttachDBFilename.GetHashCode();
                     if (Connection != null && Connection.InitialCatalog != null) result = Connection.InitialCatalog.GetHashCode();
@@ -1672,8 +1672,8 @@ namespace ServiceContracts
         /// </summary>
         public static bool UpdateSpecialDatabasePermissions(string connectionString)
         {
-            SlabsmithDBDataContext db = new SlabsmithDBDataContext(connectionString);
-            db.ExecuteCommand(@"
+            using (SlabsmithDBDataContext db = new SlabsmithDBDataContext(connectionString))
+                db.ExecuteCommand(@"
 DECLARE @AuthFile VARCHAR(255);
 DECLARE @strTempAuthFile VARCHAR(255);
 Set @strTempAuthFile = REPLACE(CONVERT(varchar(36),NEWID()),'-','_')+'.txt';
@@ -1689,13 +1689,15 @@ EXEC Utilities.BuildViews;");
         /// </summary>
         public static bool TestForDBOwner(string connectionString)
         {
-            SlabsmithDBDataContext db = new SlabsmithDBDataContext(connectionString);
-            Debug.WriteLine("Check if data owner");
-            // apply direct queries without relying upon client-side-generated queries
-            // IS_MEMBER answers an int (1 for a member), which LINQ to SQL cannot read as a bool.
-            IEnumerable<int> booleanResult =
-                db.ExecuteQuery<int>("SELECT IS_MEMBER('db_owner')");
-            return booleanResult.First() == 1;
+            using (SlabsmithDBDataContext db = new SlabsmithDBDataContext(connectionString))
+            {
+                Debug.WriteLine("Check if data owner");
+                // apply direct queries without relying upon client-side-generated queries
+                // IS_MEMBER answers an int (1 for a member), which LINQ to SQL cannot read as a bool.
+                IEnumerable<int> booleanResult =
+                    db.ExecuteQuery<int>("SELECT IS_MEMBER('db_owner')");
+                return booleanResult.First() == 1;
+            }
         }
 
         /// <summary>
@@ -1719,6 +1721,7 @@ EXEC Utilities.BuildViews;");
                 result = false;
                 error = ex.Message;
             }
+            db.Dispose();
             return result;
         }
 
@@ -1770,8 +1773,8 @@ EXEC Utilities.BuildViews;");
                                         " AS BIT)", sqlConnection).
                                         ExecuteScalar();
                         // A cast of a nonzero table count to BIT is true, so this branch runs when
-                        // at least one base table exists.
-                        if (result)
+                        // no base table exists.
+                        if (!result)
                         {
                             if (System.Windows.Forms.MessageBox.Show(
                                 new FENDETOSystem.MessageForm(),
@@ -1801,6 +1804,7 @@ EXEC Utilities.BuildViews;");
                                     // inside its bracket quoting.
                                     cmd.CommandText = "Drop database [" + sqlConnection.Database.Replace("]", "]]") + "]";
                                     cmd.ExecuteNonQuery();
+                                    sqlConnecti.Dispose();
 
 
                                 }
@@ -1842,6 +1846,10 @@ EXEC Utilities.BuildViews;");
                     Debug.WriteLine("Error:" + error);
                     return false;
                 }
+            }
+            finally
+            {
+                if (sqlConnection != null) sqlConnection.Dispose();
             }
         }
 
@@ -2238,6 +2246,14 @@ EXEC Utilities.BuildViews;");
                             
                         }
                     }
+                }
+                catch (Exception)
+                {
+                    // Any other failure (a refused insert, a lost connection) is rolled back and
+                    // the transaction detached before it goes on to the caller.
+                    transaction.Rollback();
+                    this.Transaction = null;
+                    throw;
                 }
             }
             // Only a submit that finished without a fatal conflict is committed. SQLResults is

@@ -109,6 +109,10 @@ namespace ServiceContracts.Tests
 			{
 				Assert.Equal(1, db.Slabs.Count(s => s.Name == "new"));
 				Assert.Equal(0, db.Slabs.Count(s => s.Name == "rolled back"));
+				// The database's refusal through the other form goes on to the caller, rolled back.
+				db.Jobs.InsertOnSubmit(new Job { JobID = db.Jobs.Where(j => j.ID == "J-3").Select(j => j.JobID).Single(), ID = "J-3 again", CreationDate = DateTime.Today });
+				Assert.Throws<SqlException>(() => db.StandardizedSubmitChanges());
+				Assert.Null(db.Transaction);
 			}
 		}
 
