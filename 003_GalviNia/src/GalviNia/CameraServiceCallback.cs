@@ -50,15 +50,14 @@ namespace GalviNia
         Dispatcher _uiDispatcher;
 
         /// <summary>
-        /// Replaces the caller's field with a new empty list created on the dispatcher thread. The
-        /// previous instance is no longer held by the field.
+        /// Empties the caller's list on the dispatcher thread. The instance stays, so what is bound
+        /// to it sees the refill.
         /// </summary>
         static void SafeAccessCollection(Dispatcher uiDispatcher, ref ObservableList<string> o)
         {
             uiDispatcher.Invoke(new Action(() => { }));
-            ObservableList<string> created = null;
-            uiDispatcher.Invoke(new Action(() => { created = new ObservableList<string>(); }));
-            o = created;
+            ObservableList<string> bound = o;
+            uiDispatcher.Invoke(new Action(() => { bound.Clear(); }));
         }
 
         public CameraServiceCallback(Dispatcher uiDispatcher)
@@ -73,7 +72,7 @@ namespace GalviNia
         {
             int itemsToPurge = Math.Max(0, _eventsClient.Count - 25);
             for (int i = 0; i < itemsToPurge; i++)
-                _eventsClient.RemoveAt(i);
+                _eventsClient.RemoveAt(0);
             _eventsClient.Add(clientLogItem);
             OnPropertyChanged(nameof(EventsClient));
         }
@@ -81,7 +80,7 @@ namespace GalviNia
         {
             int itemsToPurge = Math.Max(0, _eventsServer.Count - 25);
             for (int i = 0; i < itemsToPurge; i++)
-                _eventsServer.RemoveAt(i);
+                _eventsServer.RemoveAt(0);
             _eventsServer.Add(serverLogItem);
             OnPropertyChanged(nameof(EventsServer));
         }
@@ -95,7 +94,7 @@ namespace GalviNia
         /// OnPhotoAvailable is raised only after GetPhoto returns without an exception. An
         /// exception is written to the console and no event is raised.
         /// </summary>
-        private void LoadPhoto()
+        private void LoadPhoto(bool manualShot)
         {
             AutoResetEvent waitMemoryStreamReady = new AutoResetEvent(false);
             _uiDispatcher.Invoke(new Action(() =>
@@ -105,7 +104,7 @@ namespace GalviNia
                     _memoryStream = new MemoryStream();
                     waitMemoryStreamReady.Set();
                     _service.GetPhoto(_memoryStream);
-                    OnPhotoAvailable(_manualShot);
+                    OnPhotoAvailable(manualShot);
                 }
                 catch (Exception ex)
                 {
@@ -113,10 +112,11 @@ namespace GalviNia
                 }
             }));
             WaitHandle.WaitAny(new WaitHandle[] { waitMemoryStreamReady });
+            waitMemoryStreamReady.Dispose();
         }
         /// <summary>
-        /// ShotTaken sets this before queuing the load, and LoadPhoto reads it when raising
-        /// OnPhotoAvailable.
+        /// ShotTaken sets this to the last shot's flag; each load is handed its own, so a second
+        /// shot does not change the flag of the first.
         /// </summary>
         bool _manualShot = true;
         public void ShotTaken(bool manualShot)
@@ -125,7 +125,7 @@ namespace GalviNia
             _manualShot = manualShot;
             // Queued on the pool so the service callback returns without waiting for the photo
             // transfer.
-            Task.Run(new Action(LoadPhoto));
+            Task.Run(new Action(() => LoadPhoto(manualShot)));
             
         }
         /// <summary>

@@ -168,8 +168,9 @@ namespace GalviNia
             FindCriteria findCriteria = new FindCriteria(typeof(AlteTia.ICameraService));
 
             findCriteria.MaxResults = 100;
-            // 0.01 s gives a 10 ms search window. Results arrive only through FindCompleted.
-            findCriteria.Duration = TimeSpan.FromSeconds(0.01f);
+            // A one-second search window covers the replies' random delay (up to 500 ms) and ends
+            // within the two-second wait below. Results arrive only through FindCompleted.
+            findCriteria.Duration = TimeSpan.FromSeconds(1);
 
             // Cleared before the search so earlier results are not returned again.
             m_DetectedCameraHosts.Clear();
