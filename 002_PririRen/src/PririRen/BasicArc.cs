@@ -392,10 +392,7 @@ namespace PririRen
 			// make sure the sweep goes the right direction
             if (sweep < 0) { sweep += Math.PI * 2.0; }
 
-			Point3d xy						= new Point3d();
-			xy.XAxis						= new Point3d( xy.Origin , normal ).XAxis;
-			xy.YAxis						= normal.Cross( xy.XAxis );
-			xy.Origin						= new BasicPoint( );
+			Point3d xy						= new Point3d( new BasicPoint( ) , normal );
 
             BasicTransformation transform             = new BasicTransformation	(	xy									,
 																						xy.Origin, normal					);
@@ -485,18 +482,9 @@ namespace PririRen
 				{
 					// A full circle gets the concentric circle of radius Radius + dist in its own
 					// plane, so dist below -Radius yields a negative radius.
-					if( dist < 0 )
-					{
-						return new BasicArc			(			Center ,
-																Radius + dist ,
-																Normal												);
-					}
-					else
-					{
-						return new BasicArc			(			Center ,
-																Radius + dist ,
-																Normal												);
-					}
+					return new BasicArc			(			Center ,
+															Radius + dist ,
+															Normal												);
 				}
 			}
 
@@ -708,7 +696,7 @@ namespace PririRen
 			if( inPlane.Length.EQZero() || !Config.EqualsBPoints(ref p, ref onCircle) ) { return new TParameter(-1.0); }
 			double angle = GetAngle(p) - StartAngle();
 			if( angle < 0.0 ) { angle += 360.0; }
-			double t = angle / FullSweep();
+			double t = angle / Sweep();
 			if( clamped && t > 1.0 ) { return new TParameter(-1.0); }
 			return new TParameter(t);
 		}
@@ -720,7 +708,7 @@ namespace PririRen
 			double u = t.Evaluate;
 			if( u == 0.0 ) { return start; }
 			if( u == 1.0 ) { return end; }
-			return PointAtAngle(center, Radius, normal, StartAngle() + FullSweep() * u);
+			return PointAtAngle(center, Radius, normal, StartAngle() + Sweep() * u);
 		}
 
 		//! Build the vector at the given parameter
@@ -751,7 +739,7 @@ namespace PririRen
 
         [XmlIgnore]
         //! Length of the curve
-        public			double					Length					{ [MethodImpl(MethodImplOptions.NoInlining)] get { return Radius * FullSweep() * Math.PI / 180.0; } }
+        public			double					Length					{ [MethodImpl(MethodImplOptions.NoInlining)] get { return Radius * Sweep() * Math.PI / 180.0; } }
 
 		//! Build a new curve that has a specific length
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -769,7 +757,7 @@ namespace PririRen
 			Degree from, to;
 			if( g >= 0.0 && g <= 1.0 )
 			{
-				double anchor = StartAngle() + FullSweep() * g;
+				double anchor = StartAngle() + Sweep() * g;
 				from = anchor - sweep * g;
 				to = anchor + sweep * (1.0 - g);
 			}
@@ -991,13 +979,6 @@ namespace PririRen
 		private			BasicVector		InPlane			(	BasicVector			v			)
 		{
 			return v - normal * (v.Dot(normal) / normal.LengthSq);
-		}
-
-		//! The sweep in degrees, 360 for a full circle
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		private			double			FullSweep		(										)
-		{
-			return IsCircle ? 360.0 : (double)Sweep();
 		}
 
 		//! The point at an angle in the plane of the frame GetAngle measures in

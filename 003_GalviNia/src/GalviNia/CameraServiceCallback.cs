@@ -53,11 +53,10 @@ namespace GalviNia
         /// Empties the caller's list on the dispatcher thread. The instance stays, so what is bound
         /// to it sees the refill.
         /// </summary>
-        static void SafeAccessCollection(Dispatcher uiDispatcher, ref ObservableList<string> o)
+        static void SafeAccessCollection(Dispatcher uiDispatcher, ObservableList<string> o)
         {
             uiDispatcher.Invoke(new Action(() => { }));
-            ObservableList<string> bound = o;
-            uiDispatcher.Invoke(new Action(() => { bound.Clear(); }));
+            uiDispatcher.Invoke(new Action(() => { o.Clear(); }));
         }
 
         public CameraServiceCallback(Dispatcher uiDispatcher)
@@ -115,14 +114,12 @@ namespace GalviNia
             waitMemoryStreamReady.Dispose();
         }
         /// <summary>
-        /// ShotTaken sets this to the last shot's flag; each load is handed its own, so a second
-        /// shot does not change the flag of the first.
+        /// Each load is handed its own shot's flag, so a second shot does not change the flag of
+        /// the first.
         /// </summary>
-        bool _manualShot = true;
         public void ShotTaken(bool manualShot)
         {
             // Get new photo from service host.
-            _manualShot = manualShot;
             // Queued on the pool so the service callback returns without waiting for the photo
             // transfer.
             Task.Run(new Action(() => LoadPhoto(manualShot)));
@@ -134,11 +131,11 @@ namespace GalviNia
         /// </summary>
         void SyncAvailableSettings()
         {
-            SafeAccessCollection(_uiDispatcher, ref _availableWhiteBalance);
-            SafeAccessCollection(_uiDispatcher, ref _availableImageQuality);
-            SafeAccessCollection(_uiDispatcher, ref _availableShutterSpeed);
-            SafeAccessCollection(_uiDispatcher, ref _availableISO);
-            SafeAccessCollection(_uiDispatcher, ref _availableAperture);
+            SafeAccessCollection(_uiDispatcher, _availableWhiteBalance);
+            SafeAccessCollection(_uiDispatcher, _availableImageQuality);
+            SafeAccessCollection(_uiDispatcher, _availableShutterSpeed);
+            SafeAccessCollection(_uiDispatcher, _availableISO);
+            SafeAccessCollection(_uiDispatcher, _availableAperture);
             SyncListWithUI(_availableWhiteBalance, AvailableSettings.AvailableWhiteBalance);
             SyncListWithUI(_availableImageQuality, AvailableSettings.AvailableImageQuality);
             SyncListWithUI(_availableShutterSpeed, AvailableSettings.AvailableShutterSpeed);
@@ -203,7 +200,7 @@ namespace GalviNia
             // least one entry and ends with it.
             _networkCameras.Add(new NetworkCamera() { Name = AlteTia.Default.DefaultAlternativeDevice });
             _currentCamera = _service.GetCurrentCamera();
-            SafeAccessCollection(_uiDispatcher, ref _cameraList);
+            SafeAccessCollection(_uiDispatcher, _cameraList);
             if (CameraNamesChanged(CameraNames))
             {
                 _uiDispatcher.Invoke(new Action(() => { SyncListWithUI(_cameraList, CameraNames); }));
